@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Control_Machine : MonoBehaviour {
+
+	public static bool firstRecoil;
+}

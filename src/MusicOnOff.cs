@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MusicOnOff : MonoBehaviour {
+
+	public static bool musicOn = true;
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A new scene for each test: the stand-in engine reset and the scripts' static fields put back to
+/// the values they start with, as a fresh run of the game has them.
+/// </summary>
+static class Scene
+{
+	static readonly List<(FieldInfo field, object value)> statics = typeof(_gameControl).Assembly.GetTypes()
+		.Where(t => !t.IsGenericTypeDefinition)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.Select(f => (f, f.GetValue(null))).ToList();
+
+	public static void New()
+	{
+		Engine.Reset();
+		foreach (var (field, value) in statics) field.SetValue(null, value);
+	}
+
+	public static GameObject Obj(string name, GameObject parent = null)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		return go;
+	}
+
+	public static T Add<T>(string name, GameObject parent = null) where T : Component
+	{
+		return Obj(name, parent).AddComponent<T>();
+	}
+
+	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+}
