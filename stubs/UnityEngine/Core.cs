@@ -30,7 +30,8 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true;
+		internal bool isActive = true;
+		public bool activeSelf { get { return isActive; } }
 		internal bool isPrefab;
 		string tagName = "Untagged";
 
@@ -51,7 +52,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (!activeSelf || destroyed) return false;
+				if (!isActive || destroyed) return false;
 				Transform p = transform.parent;
 				return p == null ? !isPrefab : p.gameObject.activeInHierarchy;
 			}
@@ -116,9 +117,9 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (activeSelf == value) return;
+			if (isActive == value) return;
 			bool was = activeInHierarchy;
-			activeSelf = value;
+			isActive = value;
 			if (was != activeInHierarchy) Engine.ActivityChanged(this, !was);
 		}
 

@@ -208,7 +208,7 @@ namespace UnityEngine
 
 		static GameObject Clone(GameObject source, Dictionary<object, object> map)
 		{
-			GameObject copy = new GameObject(source.name, false) { activeSelf = source.activeSelf, tag = source.tag };
+			GameObject copy = new GameObject(source.name, false) { isActive = source.isActive, tag = source.tag };
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			copy.transform.localPosition = source.transform.localPosition;
