@@ -127,7 +127,10 @@ namespace UnityEngine
 		static async Task<byte[]> Fetch(string url)
 		{
 			if (url.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
-				return await File.ReadAllBytesAsync(new Uri(url).LocalPath);
+			{
+				string path = url.Substring(5);
+				return await File.ReadAllBytesAsync(Uri.UnescapeDataString(path.StartsWith("//") ? path.Substring(2) : path));
+			}
 			return await client.GetByteArrayAsync(url);
 		}
 
