@@ -10,33 +10,10 @@ public class MainMenuTests
 	static GameObject Canvas { get { return Find("Canvas"); } }
 	static GameObject Wheel { get { return Find("MeniRotate(Clone)"); } }
 
-	// The scene as the phone starts it, with the zombie panel dismissed by Escape.
-	static void Start(bool dismissZombie = true)
-	{
-		Scene.New();
-		MainScene.Build();
-		Engine.Run(2.1f);
-		if (dismissZombie) { Engine.Key(KeyCode.Escape); Engine.Run(0.3f); }
-	}
-
-	static void OpenList(int slot)
-	{
-		PlayerPrefs.SetInt("pozOruzja", slot);
-		Engine.Tap(Find("Weapons"));
-		Engine.Run(0.5f);
-	}
-
-	static void OpenWeapon(int slot)
-	{
-		OpenList(slot);
-		Engine.Tap(Wheel);
-		Engine.Run(1);
-	}
-
 	[Fact]
 	public void StartScreenShowsMenuMusicAndZombiePanel()
 	{
-		Start(false);
+		Scene.StartMenu(false);
 		Assert.Equal("TheGame", Find("Menu(Clone)").transform.parent.name);
 		Assert.Equal(5, Camera.main.orthographicSize);
 		Assert.True(Find("menuMusic").GetComponent<AudioSource>().isPlaying);
@@ -62,10 +39,10 @@ public class MainMenuTests
 	[Fact]
 	public void WeaponsOpensTheWheelAndFadesTheBackgroundIn()
 	{
-		Start();
+		Scene.StartMenu();
 		SpriteRenderer poz = Find("poz").GetComponent<SpriteRenderer>();
 		poz.color = new Color(0.6f, 0.6f, 0.6f, 1);
-		OpenList(5);
+		Scene.OpenList(5);
 		Assert.Equal(1, _gameControl.menuInt);
 		Assert.Equal("TheGame", Wheel.transform.parent.name);
 		Assert.Equal("left", Canvas.GetComponent<Animator>().state);
@@ -76,8 +53,8 @@ public class MainMenuTests
 	[Fact]
 	public void WheelSwipesWrapAndATapOpensTheSlot()
 	{
-		Start();
-		OpenList(11);
+		Scene.StartMenu();
+		Scene.OpenList(11);
 		Engine.Swipe(Wheel, new Vector2(300, 0), 0.1f);
 		Assert.Equal(1, swipeX.pozicija);
 		Assert.Equal(1, PlayerPrefs.GetInt("pozOruzja"));
@@ -95,8 +72,8 @@ public class MainMenuTests
 	[Fact]
 	public void OpeningAWeaponPlacesItAndCallsTheInterstitialWhenFree()
 	{
-		Start();
-		OpenWeapon(4);
+		Scene.StartMenu();
+		Scene.OpenWeapon(4);
 		Assert.Equal(2, _gameControl.menuInt);
 		Assert.Equal("TheGame", Find("4(Clone)").transform.parent.name);
 		Assert.Null(Wheel);
@@ -108,12 +85,12 @@ public class MainMenuTests
 	[Fact]
 	public void NoAdIsCalledOnceBought()
 	{
-		Start();
+		Scene.StartMenu();
 		PlayerPrefs.SetInt("kupljenaAplikacija", 1);
 		detectSwipe.kupljenaApp = true;
 		_buysetup.isbought = true;
 		Engine.ActivityCalls.Clear();
-		OpenWeapon(4);
+		Scene.OpenWeapon(4);
 		guicontrol gui = Canvas.GetComponent<guicontrol>();
 		for (int i = 0; i < 4; i++) { gui.Home(); Engine.Run(0.3f); }
 		Canvas.SendMessage("PozoviReklamu");
@@ -125,8 +102,8 @@ public class MainMenuTests
 	[Fact]
 	public void HomeReturnsToTheStartAndEveryFourthCallsTheInterstitial()
 	{
-		Start();
-		OpenWeapon(4);
+		Scene.StartMenu();
+		Scene.OpenWeapon(4);
 		guicontrol gui = Canvas.GetComponent<guicontrol>();
 		Engine.ActivityCalls.Clear();
 		gui.Home();
@@ -146,8 +123,8 @@ public class MainMenuTests
 	[Fact]
 	public void BackStepsOneScreenAndBackToRMenuRebuildsTheWheel()
 	{
-		Start();
-		OpenList(3);
+		Scene.StartMenu();
+		Scene.OpenList(3);
 		guicontrol gui = Canvas.GetComponent<guicontrol>();
 		gui.back();
 		Engine.Run(0.5f);
@@ -165,13 +142,13 @@ public class MainMenuTests
 	[Fact]
 	public void EscapeGoesBackOnEachScreen()
 	{
-		Start();
-		OpenWeapon(4);
+		Scene.StartMenu();
+		Scene.OpenWeapon(4);
 		Engine.Key(KeyCode.Escape);
 		Engine.Run(0.5f);
 		Assert.Equal(0, _gameControl.menuInt);
 		Assert.Null(Find("4(Clone)"));
-		OpenList(4);
+		Scene.OpenList(4);
 		Engine.Key(KeyCode.Escape);
 		Engine.Run(0.5f);
 		Assert.Equal(0, _gameControl.menuInt);
@@ -197,8 +174,8 @@ public class MainMenuTests
 	[Fact]
 	public void EscapeLeavesInfoAndSettings()
 	{
-		Start();
-		OpenList(4);
+		Scene.StartMenu();
+		Scene.OpenList(4);
 		guicontrol gui = Canvas.GetComponent<guicontrol>();
 		gui.info();
 		Engine.Run(0.2f);
@@ -224,8 +201,8 @@ public class MainMenuTests
 	[Fact]
 	public void OptionsToggleTheGameFlags()
 	{
-		Start();
-		OpenWeapon(4);
+		Scene.StartMenu();
+		Scene.OpenWeapon(4);
 		guicontrol gui = Canvas.GetComponent<guicontrol>();
 		gui.rafal();
 		Assert.True(_gameControl.rafal);
@@ -250,7 +227,7 @@ public class MainMenuTests
 	[Fact]
 	public void MirrorOptionFlipsTheNextShell()
 	{
-		Start();
+		Scene.StartMenu();
 		guicontrol gui = Canvas.GetComponent<guicontrol>();
 		Assert.False(Camera.main.GetComponent<Mirror>().enabled);
 		gui.mirror();

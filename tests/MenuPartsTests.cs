@@ -10,31 +10,13 @@ public class MenuPartsTests
 	static GameObject Find(string name) { return GameObject.Find(name); }
 	static guicontrol Gui { get { return Find("Canvas").GetComponent<guicontrol>(); } }
 
-	static void StartMenu()
-	{
-		Scene.New();
-		MainScene.Build();
-		Engine.Run(2.1f);
-		Engine.Key(KeyCode.Escape);
-		Engine.Run(1.2f);
-	}
-
-	static void OpenSlot(int slot)
-	{
-		PlayerPrefs.SetInt("pozOruzja", slot);
-		Engine.Tap(Find("Weapons"));
-		Engine.Run(0.5f);
-		Engine.Tap(Find("MeniRotate(Clone)"));
-		Engine.Run(1);
-	}
-
 	[Theory]
 	[InlineData(4, 3.1f, 0.85f)]
 	[InlineData(1, 3.1f, 1.2f)]
 	public void ZoomMovesTheWeaponPerSlotAndBack(int slot, float size, float x)
 	{
-		StartMenu();
-		OpenSlot(slot);
+		Scene.StartMenu();
+		Scene.OpenWeapon(slot);
 		zoom z = Find("Zoom").GetComponent<zoom>();
 		z.klik_zoom();
 		Assert.Equal(size, Camera.main.orthographicSize);
@@ -49,7 +31,7 @@ public class MenuPartsTests
 	[Fact]
 	public void CarouselButtonsStepAndATapOpensTheGun()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		Gui.Plus();
 		Assert.Equal(1, _gameControl.gunNum);
 		Assert.True(_gunMenu.right);
@@ -69,7 +51,7 @@ public class MenuPartsTests
 	[Fact]
 	public void SwipeXYStepsAndATapEntersTheSlot()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		Engine.Prefab("MeniRotate(Clone)");
 		GameObject wheel = Scene.Obj("XY");
 		wheel.AddComponent<AudioSource>();
@@ -87,7 +69,7 @@ public class MenuPartsTests
 	[Fact]
 	public void SwipeMenuStepsOnHorizontalSwipesOnly()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		GameObject wheel = Scene.Obj("SM");
 		AudioSource audio = wheel.AddComponent<AudioSource>();
 		wheel.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
@@ -103,7 +85,7 @@ public class MenuPartsTests
 	[Fact]
 	public void LockedWheelItemsShowTheProSprite()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		PlayerPrefs.SetInt("pozOruzja", 1);
 		Engine.Tap(Find("Weapons"));
 		Engine.Run(0.5f);
@@ -118,16 +100,16 @@ public class MenuPartsTests
 	[Fact]
 	public void PurchaseFailsUnpaidThenUnlocksOncePaidAndRestoreKeepsOnlyThePaid()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		PlayerPrefs.SetInt("kupiti", 1);
-		OpenSlot(11);
+		Scene.OpenWeapon(11);
 		Assert.Equal(0, _gameControl.menuInt);
 		Assert.False(PlayerPrefs.HasKey("kupiti"));
 		Assert.False(_buysetup.isbought);
 		Gui.Home();
 		Engine.Run(0.5f);
 		Engine.MarkPaid(MainScene.ProductId);
-		OpenSlot(11);
+		Scene.OpenWeapon(11);
 		Assert.True(_buysetup.isbought && detectSwipe.kupljenaApp);
 		Assert.Equal(0, PlayerPrefs.GetInt("kupiti"));
 		Assert.Equal(1, PlayerPrefs.GetInt("kupljenaAplikacija"));
@@ -166,7 +148,7 @@ public class MenuPartsTests
 	[Fact]
 	public void ShareRateMoreAndLinksGoToThePhone()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		Engine.ActivityCalls.Clear();
 		Gui.share();
 		Gui.rate();
@@ -246,7 +228,7 @@ public class MenuPartsTests
 	[Fact]
 	public void PlayGamesSignsInReportsAndSignsOut()
 	{
-		StartMenu();
+		Scene.StartMenu();
 		_gplay.ukupnometkova = 0;
 		Assert.Equal("SIGN OUT \n Player", Find("btn_GPlogin").transform.GetChild(0).GetComponent<Text>().text);
 		_gplay.ukupnometkova = 42;

@@ -36,5 +36,28 @@ static class Scene
 		return Obj(name, parent).AddComponent<T>();
 	}
 
+	/// <summary>The example's main scene as the phone starts it, with the zombie panel dismissed by Escape.</summary>
+	public static void StartMenu(bool dismissZombie = true)
+	{
+		New();
+		MainScene.Build();
+		Engine.Run(2.1f);
+		if (dismissZombie) { Engine.Key(KeyCode.Escape); Engine.Run(1.2f); }
+	}
+
+	public static void OpenList(int slot)
+	{
+		PlayerPrefs.SetInt("pozOruzja", slot);
+		Engine.Tap(GameObject.Find("Weapons"));
+		Engine.Run(0.5f);
+	}
+
+	public static void OpenWeapon(int slot)
+	{
+		OpenList(slot);
+		Engine.Tap(GameObject.Find("MeniRotate(Clone)"));
+		Engine.Run(1);
+	}
+
 	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 }
