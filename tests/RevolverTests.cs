@@ -1,0 +1,319 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 23-27: the revolver, its screen and shooting range, the minigun and the grenade launcher.</summary>
+public class RevolverTests
+{
+	public RevolverTests()
+	{
+		Scene.New();
+		Scene.Add<Camera>("Main Camera").transform.position = new Vector3(0, 0, -10);
+	}
+
+	static GameObject Button(string name, float x, float y = 0, params System.Type[] components)
+	{
+		GameObject b = MainScene.Obj(name, null, components);
+		b.AddComponent<BoxCollider>();
+		b.AddComponent<SpriteRenderer>();
+		b.transform.position = new Vector3(x, y, 0);
+		return b;
+	}
+
+	static AudioSource Sound(string name) { return Scene.Add<AudioSource>(name); }
+
+	static GameObject[] Sprites(string name)
+	{
+		GameObject[] all = new GameObject[6];
+		for (int i = 0; i < 6; i++) all[i] = MainScene.Obj(name + (i + 1), null, typeof(SpriteRenderer));
+		return all;
+	}
+
+	// A six-shot revolver: guncontrol with its chambers, the hammer, the cylinder, the latch and the gun body.
+	static guncontrol Revolver(int chambers = 6)
+	{
+		guncontrol gun = Scene.Add<guncontrol>("revolver");
+		gun.bulletnumberInt = chambers;
+		gun.Corak = Sound("Corak"); gun.CorakPrazni = Sound("CorakPrazni"); gun.Pucanj = Sound("Pucanj"); gun.Puni = Sound("Puni");
+		string[] sets = { "metak", "buletUsed", "bullet", "shell" };
+		foreach (string set in sets)
+		{
+			GameObject[] sprites = Sprites(set);
+			for (int i = 0; i < 6; i++) typeof(guncontrol).GetField(set + (i + 1)).SetValue(gun, sprites[i]);
+		}
+		Button("hammer", -6, 0, typeof(backtriger)).GetComponent<backtriger>().BTrigerAudio = Sound("btriger");
+		chamber3d cylinder = Button("cylinder", 0, 0, typeof(chamber3d), typeof(Spinning)).GetComponent<chamber3d>();
+		cylinder.BurenceZat = Sound("zat"); cylinder.Spin1 = Sound("spin1"); cylinder.Spin2 = Sound("spin2");
+		Button("latch", 6, 0, typeof(lockSC));
+		gunempty body = Button("body", 0, 3, typeof(gunempty)).GetComponent<gunempty>();
+		body.Prazni = Sound("prazni");
+		body.gunobj = MainScene.Obj("gunobj", null, typeof(Animator));
+		body.emptyobj = MainScene.Obj("emptyobj", null, typeof(Animator));
+		Engine.Frame();
+		return gun;
+	}
+
+	static int[] States() { return new[] { guncontrol.bullet1State, guncontrol.bullet2State, guncontrol.bullet3State, guncontrol.bullet4State, guncontrol.bullet5State, guncontrol.bullet6State }; }
+
+	[Fact]
+	public void RevolverLoadsCocksFiresAndClicks()
+	{
+		guncontrol gun = Revolver();
+		gun.metakplus();
+		Engine.Frame();
+		gun.metakplus();
+		Engine.Frame();
+		Assert.Equal(new[] { 0, 1, 1, 0, 0, 0 }, States());
+		Engine.Frame();
+		Assert.Equal(2, guncontrol.brojmetkova);
+		Assert.Equal(1, GameObject.Find("Puni").GetComponent<AudioSource>().playCount - 1);
+		Engine.Tap(GameObject.Find("hammer"));
+		Assert.True(backtriger.backtrig1);
+		Assert.Equal(120, guncontrol.metakid);
+		gun.metakminus();
+		Assert.Equal(2, guncontrol.bullet2State);
+		Assert.True(GameObject.Find("Pucanj").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(Color.gray.r, gun.metak2.GetComponent<SpriteRenderer>().color.r);
+		gun.metakminus();
+		Assert.True(GameObject.Find("Corak").GetComponent<AudioSource>().isPlaying);
+		guncontrol.metakid = 300;
+		gun.metakminus();
+		Assert.True(GameObject.Find("CorakPrazni").GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Theory]
+	[InlineData(6, 360)]
+	[InlineData(5, 300)]
+	public void LoadingWrapsAfterTheLastChamber(int chambers, int last)
+	{
+		guncontrol gun = Revolver(chambers);
+		guncontrol.metakid = last;
+		gun.metakplus();
+		Engine.Frame();
+		Assert.Equal(60, guncontrol.metakid);
+		Assert.Equal(1, guncontrol.bullet1State);
+	}
+
+	[Fact]
+	public void TheOpenCylinderBlocksFiringAndEjectsOnATap()
+	{
+		guncontrol gun = Revolver();
+		guncontrol.moontrig = true;
+		Engine.Run(1.1f);
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, States());
+		Engine.Tap(GameObject.Find("latch"));
+		Assert.True(lockSC.locktrig);
+		gun.metakminus();
+		Assert.Equal(1, guncontrol.bullet1State);
+		Engine.Tap(GameObject.Find("body"));
+		Engine.Run(1.3f);
+		Assert.Equal(1, guncontrol.bullet6State);
+		Engine.Run(0.2f);
+		Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, States());
+		Assert.Equal(0, guncontrol.metakint);
+		Assert.Equal(6, GameObject.Find("prazni").GetComponent<AudioSource>().playCount);
+		Engine.Tap(GameObject.Find("cylinder"));
+		Assert.False(lockSC.locktrig);
+		Assert.Equal(120, guncontrol.metakid);
+		Assert.True(GameObject.Find("zat").GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
+	public void SpinningTheCylinderStepsItUntilTappedAgain()
+	{
+		Revolver();
+		Engine.Tap(GameObject.Find("cylinder"));
+		Assert.True(chamber3d.spinTap);
+		int before = guncontrol.metakid;
+		Engine.Run(0.3f);
+		Assert.NotEqual(before, guncontrol.metakid);
+		Engine.Tap(GameObject.Find("hammer"));
+		Assert.False(chamber3d.spinTap);
+		int stopped = guncontrol.metakid;
+		Engine.Run(0.3f);
+		Assert.Equal(stopped, guncontrol.metakid);
+	}
+
+	[Fact]
+	public void InfiniteAmmoRefillsTheCylinder()
+	{
+		guncontrol gun = Revolver();
+		_gameControl.ammo = true;
+		_gameControl.flash = true;
+		gun.metakplus();
+		Engine.Frame();
+		gun.metakminus();
+		Assert.Equal(2, guncontrol.bullet2State);
+		Assert.Contains("Flash()", Engine.ActivityCalls);
+		Engine.Run(1.1f);
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, States());
+	}
+
+	[Fact]
+	public void RevolverScreenSpawnsTheGunAndTogglesItsSettings()
+	{
+		GameObject screen = Scene.Obj("screen");
+		gunInst inst = screen.AddComponent<gunInst>();
+		inst.guiObj = Scene.Obj("left");
+		inst.guiObjDesno = Scene.Obj("right");
+		inst.flashObj = Button("flashBtn", -6);
+		inst.vibrateObj = Button("vibrateBtn", -4);
+		inst.back = Button("backBtn", -2);
+		inst.ShootingRange = Button("rangeBtn", 0);
+		inst.Settings = Button("settingsBtn", 2);
+		Button("minus", 4, 0, typeof(SceneMinus));
+		GameObject panel = Engine.Prefab("Settings");
+		panel.AddComponent<Animator>();
+		Settings settings = panel.AddComponent<Settings>();
+		settings.obj1 = MainScene.Obj("vib", panel, typeof(SpriteRenderer), typeof(BoxCollider));
+		settings.obj2 = MainScene.Obj("fl", panel, typeof(SpriteRenderer), typeof(BoxCollider));
+		settings.exitObj = MainScene.Obj("exit", panel, typeof(BoxCollider));
+		settings.obj1.transform.position = new Vector3(0, 3, 0);
+		settings.exitObj.transform.position = new Vector3(3, 3, 0);
+		thegame.sceneInt = 2;
+		Engine.Frame();
+		Assert.Equal("screen", GameObject.Find("Sturm Ruger(Clone)").transform.parent.name);
+		Assert.True(thegame.loaded);
+		Assert.Equal(-8.888889f, inst.guiObj.transform.position.x, 3);
+		Engine.Tap(inst.flashObj);
+		Assert.True(thegame.flashB);
+		Assert.Equal(Color.white, inst.flashObj.GetComponent<SpriteRenderer>().color);
+		Engine.Tap(inst.Settings);
+		Assert.True(thegame.menuBool);
+		Assert.Equal("start", GameObject.Find("Settings(Clone)").GetComponent<Animator>().state);
+		Assert.True(GameObject.Find("fl").GetComponent<Renderer>().enabled);
+		Engine.Tap(GameObject.Find("vib"));
+		Assert.True(thegame.vibrateB);
+		Engine.Tap(GameObject.Find("exit"));
+		Engine.Run(0.6f);
+		Assert.Null(GameObject.Find("Settings(Clone)"));
+		Assert.False(thegame.menuBool);
+		Engine.Tap(inst.ShootingRange);
+		Assert.Equal(4, thegame.menuInt);
+		Assert.False(thegame.loaded);
+		Engine.Tap(GameObject.Find("minus"));
+		Assert.Equal(2, thegame.menuInt);
+		Engine.Tap(inst.back);
+		Assert.Equal(2, thegame.menuInt);
+	}
+
+	[Fact]
+	public void ShootingRangeMovesWithinItsLimitsAndShoots()
+	{
+		positionSc range = Scene.Add<positionSc>("range");
+		range.audio1 = Sound("shot");
+		range.handObj = Scene.Obj("hand");
+		range.fireSprite = MainScene.Obj("fireSprite", null, typeof(SpriteRenderer));
+		range.lopta = MainScene.Obj("lopta", null, typeof(Animator));
+		range.zoomObj = MainScene.Obj("zoomAnim", null, typeof(Animator));
+		range.shootingRange = Scene.Obj("target");
+		string[] buttons = { "inputAcc", "positionXp", "positionXm", "positionYp", "positionYm", "zoomP", "zoomM", "shootObj", "applicationback", "objdesno", "objlevo", "dolelevo", "doledesno" };
+		for (int i = 0; i < buttons.Length; i++)
+			typeof(positionSc).GetField(buttons[i]).SetValue(range, Button(buttons[i], -7.5f + i * 1.2f, -4));
+		Engine.Tilt(new Vector3(0.4f, 0.2f, 0));
+		Engine.Run(0.2f);
+		Assert.Equal(0.4f, range.shootingRange.transform.position.x, 2);
+		Engine.Tap(range.inputAcc);
+		Assert.Equal(Color.white, range.inputAcc.GetComponent<SpriteRenderer>().color);
+		Engine.Press(Engine.ScreenPoint(range.positionYp));
+		Engine.Run(2);
+		Assert.InRange(range.shootingRange.transform.position.x, 2.5f, 2.53f);
+		Engine.Release();
+		Engine.Press(Engine.ScreenPoint(range.positionXm));
+		Engine.Run(0.2f);
+		Engine.Release();
+		float y = range.shootingRange.transform.position.y;
+		Engine.Run(0.2f);
+		Assert.Equal(y, range.shootingRange.transform.position.y);
+		Assert.InRange(y, -0.1f, 0.1f);
+		Engine.Press(Engine.ScreenPoint(range.zoomP));
+		Assert.Equal(1, range.zoomObj.GetComponent<Animator>().speed);
+		Engine.Release();
+		Assert.Equal(0, range.zoomObj.GetComponent<Animator>().speed);
+		Engine.Press(Engine.ScreenPoint(range.shootObj));
+		Assert.True(positionSc.firestart);
+		Assert.True(range.audio1.isPlaying);
+		Assert.True(range.fireSprite.GetComponent<SpriteRenderer>().enabled);
+		Engine.Release();
+		Assert.False(range.fireSprite.GetComponent<SpriteRenderer>().enabled);
+		Engine.Tap(range.applicationback);
+		Assert.Equal(3, thegame.menuInt);
+	}
+
+	// The minigun: the lock spins the barrels up and down, the trigger fires from the belt while held.
+	[Fact]
+	public void MinigunSpinsUpFiresWhileHeldAndClicksLocked()
+	{
+		GameObject gun = Scene.Obj("minigun");
+		Scene.Obj("Telo", gun).AddComponent<Animation>();
+		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
+		MainScene.Obj("gui_bullets", null, typeof(bullets_vul));
+		MainScene.Obj("Cylindar", null, typeof(AudioSource), typeof(vulcan_cyl));
+		GameObject trigger = Button("trigger", 0, 0, typeof(Animation), typeof(AudioSource));
+		trigger.transform.parent = gun.transform;
+		trigger_script_vul shoot = trigger.AddComponent<trigger_script_vul>();
+		shoot.Locked = Scene.Clip("Locked");
+		GameObject lockButton = Button("lock", 5, 0, typeof(Animation), typeof(AudioSource), typeof(lock_script_vul));
+		Engine.Frame();
+		Engine.Press(Engine.ScreenPoint(trigger));
+		Engine.Run(0.5f);
+		Engine.Release();
+		Assert.Equal(500, bullets_vul.Bullets);
+		Engine.Tap(lockButton);
+		Assert.False(lock_script_vul.lock_locked);
+		Engine.Run(0.5f);
+		Assert.InRange(vulcan_cyl.pozicija, 1, 2);
+		Engine.Press(Engine.ScreenPoint(trigger));
+		Engine.Run(1);
+		Engine.Release();
+		Assert.InRange(500 - bullets_vul.Bullets, 6, 8);
+		Assert.Equal(500 - bullets_vul.Bullets, GameObject.Find("eff_pucaj").GetComponent<ParticleSystem>().plays);
+		int spinning = vulcan_cyl.pozicija;
+		Engine.Tap(lockButton);
+		Assert.True(lock_script_vul.lock_locked);
+		Engine.Run(1);
+		Assert.Equal(spinning + 4, vulcan_cyl.pozicija);
+		bullets_vul.Bullets = 0;
+		Engine.Press(Engine.ScreenPoint(trigger));
+		Engine.Release();
+		Assert.Equal("Locked", trigger.GetComponent<AudioSource>().lastPlayed.name);
+	}
+
+	// The grenade launcher: swipe the opener down to open, turn the cylinder, swipe up to close; fire closed and off safe.
+	[Fact]
+	public void GrenadeLauncherFiresOnlyClosedAndOffSafe()
+	{
+		GameObject gun = Scene.Obj("launcher");
+		Scene.Obj("Telo", gun).AddComponent<Animation>();
+		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
+		MainScene.Obj("Cylindar", null, typeof(AudioSource), typeof(vulcan_cyl));
+		GameObject opener = Button("Otvarac", -6, 0, typeof(Animator), typeof(AudioSource));
+		opener.AddComponent<rotateAngle>().otvarac = true;
+		GameObject body = Button("telo2", 0, 3, typeof(Animator));
+		body.AddComponent<rotateAngle>().telo2 = true;
+		GameObject trigger = Button("trigger", 6, 0, typeof(Animation), typeof(AudioSource));
+		trigger.transform.parent = gun.transform;
+		trigger.AddComponent<triggerM32>().Locked = Scene.Clip("Locked");
+		GameObject kocnica = Button("kocnica", 0, -3, typeof(AudioSource), typeof(Animator), typeof(swipeRotate));
+		Scene.Add<AudioSource>("Click");
+		Engine.Frame();
+		Engine.Tap(trigger);
+		Assert.Equal(6, M32_bullets.Bullets);
+		Assert.Equal("Locked", trigger.GetComponent<AudioSource>().lastPlayed.name);
+		Engine.Swipe(kocnica, new Vector2(0, -100), 0.1f);
+		Assert.False(Control.kocnicaOn);
+		Engine.Swipe(opener, new Vector2(0, -100), 0.1f);
+		Assert.True(rotateAngle.opened);
+		Assert.Equal("teloDole", body.GetComponent<Animator>().state);
+		Engine.Tap(trigger);
+		Assert.Equal(6, M32_bullets.Bullets);
+		Engine.Swipe(body, new Vector2(100, 0), 0.1f);
+		Engine.Run(1);
+		Assert.Equal(7, vulcan_cyl.pozicija);
+		Engine.Swipe(body, new Vector2(0, 100), 0.1f);
+		Engine.Run(0.5f);
+		Assert.False(rotateAngle.opened);
+		for (int i = 0; i < 7; i++) Engine.Tap(trigger);
+		Assert.Equal(0, M32_bullets.Bullets);
+		Assert.Equal(7, GameObject.Find("eff_pucaj").GetComponent<ParticleSystem>().plays);
+	}
+}
