@@ -42,10 +42,18 @@ public class MenuPartsTests
 		Find("item").AddComponent<SpriteRenderer>();
 		Find("item").AddComponent<BoxCollider>();
 		Engine.Frame();
+		SpriteRenderer poz = Find("poz").GetComponent<SpriteRenderer>();
+		AudioSource music = Find("menuMusic").GetComponent<AudioSource>();
 		Engine.Tap(Find("item"));
 		Engine.Run(0.3f);
 		Assert.Equal(3, _gameControl.menuInt);
 		Assert.Equal("down", Find("item").GetComponent<Animator>().state);
+		Engine.Run(2);
+		Assert.InRange(music.volume, 0.4f, 0.8f);
+		Assert.True(poz.color.a >= 1);
+		Engine.Run(4);
+		Assert.False(music.isPlaying);
+		Assert.Equal(1, music.volume);
 	}
 
 	[Fact]
@@ -106,6 +114,8 @@ public class MenuPartsTests
 		Assert.Equal(0, _gameControl.menuInt);
 		Assert.False(PlayerPrefs.HasKey("kupiti"));
 		Assert.False(_buysetup.isbought);
+		Find("Canvas").SendMessage("PozoviReklamu");
+		Assert.Contains("reklama_Home_NoAdmob()", Engine.ActivityCalls);
 		Gui.Home();
 		Engine.Run(0.5f);
 		Engine.MarkPaid(MainScene.ProductId);

@@ -39,6 +39,11 @@ public class RifleTests
 		Assert.Equal(30, Control_Rifle.brojmetkova);
 		Assert.Equal("30/30", GameObject.Find("count").GetComponent<Text>().text);
 		Assert.Equal("clipIn", Shots.lastPlayed.name);
+		Gui.KocnMod();
+		Gui.KocnMod();
+		Shot();
+		Assert.Equal(30, Control_Rifle.brojmetkova);
+		Assert.Equal("prazan", Shots.lastPlayed.name);
 		Gui.dugme();
 		Engine.Run(0.2f);
 		Assert.Equal(0, Control_Rifle.brojmetkova);

@@ -238,6 +238,7 @@ public class WeaponPartsTests
 		machine.BulletNum = 100;
 		machine.rafal = true;
 		machine.lock_state_num = 2;
+		machine.prazan = Scene.Clip("prazan");
 		machine.cauraObj = MainScene.Obj("caura", gun, typeof(SpriteRenderer));
 		machine.metakCev = MainScene.Obj("metak", gun, typeof(SpriteRenderer));
 		machine.dugme = Part("dugme", -8);
@@ -250,7 +251,7 @@ public class WeaponPartsTests
 		Part("repetirP", 16);
 		Engine.Frame();
 		Engine.Tap(machine.okidac);
-		Assert.Equal(0, Control_Machine2.brojmetkova);
+		Assert.Equal("prazan", telo.GetComponent<AudioSource>().lastPlayed.name);
 		Engine.Tap(machine.dugme);
 		Assert.Equal(100, Control_Machine2.brojmetkova);
 		Swipe(kundak, Right);
