@@ -65,7 +65,7 @@ public class RevolverTests
 		Assert.Equal(new[] { 0, 1, 1, 0, 0, 0 }, States());
 		Engine.Frame();
 		Assert.Equal(2, guncontrol.brojmetkova);
-		Assert.Equal(1, GameObject.Find("Puni").GetComponent<AudioSource>().playCount - 1);
+		Assert.Equal(2, GameObject.Find("Puni").GetComponent<AudioSource>().playCount);
 		Engine.Tap(GameObject.Find("hammer"));
 		Assert.True(backtriger.backtrig1);
 		Assert.Equal(120, guncontrol.metakid);
