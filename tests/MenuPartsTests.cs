@@ -37,7 +37,7 @@ public class MenuPartsTests
 		Assert.True(_gunMenu.right);
 		Gui.Minus();
 		Assert.False(_gunMenu.right);
-		Scene.Add<Animator>("item").gameObject.AddComponent<thisObj>().TextObj = Scene.Obj("text");
+		Scene.Add<Animator>("item").gameObject.AddComponent<thisObj>().TextObj = MainScene.Obj("text");
 		Find("text").AddComponent<Animator>();
 		Find("item").AddComponent<SpriteRenderer>();
 		Find("item").AddComponent<BoxCollider>();
@@ -61,7 +61,7 @@ public class MenuPartsTests
 	{
 		Scene.StartMenu();
 		Engine.Prefab("MeniRotate(Clone)");
-		GameObject wheel = Scene.Obj("XY");
+		GameObject wheel = MainScene.Obj("XY");
 		wheel.AddComponent<AudioSource>();
 		wheel.AddComponent<BoxCollider>().size = new Vector3(8, 8, 1);
 		wheel.AddComponent<swipeXY>();
@@ -78,7 +78,7 @@ public class MenuPartsTests
 	public void SwipeMenuStepsOnHorizontalSwipesOnly()
 	{
 		Scene.StartMenu();
-		GameObject wheel = Scene.Obj("SM");
+		GameObject wheel = MainScene.Obj("SM");
 		AudioSource audio = wheel.AddComponent<AudioSource>();
 		wheel.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
 		wheel.AddComponent<swipeMenu>().on = Scene.Clip("on");

@@ -22,7 +22,7 @@ public class MenuTests
 	[Fact]
 	public void AutoTypeTypesOneLetterPerFrameAndPause()
 	{
-		GameObject title = Scene.Obj("title");
+		GameObject title = MainScene.Obj("title");
 		title.AddComponent<GUIText>().text = "MENU";
 		AudioSource audio = title.AddComponent<AudioSource>();
 		AutoType type = title.AddComponent<AutoType>();
@@ -45,12 +45,12 @@ public class MenuTests
 		thisObj[] items = new thisObj[3];
 		for (int i = 0; i < 3; i++)
 		{
-			GameObject item = Scene.Obj("" + (i + 1));
+			GameObject item = MainScene.Obj("" + (i + 1));
 			item.AddComponent<SpriteRenderer>();
 			item.AddComponent<Animator>();
 			items[i] = item.AddComponent<thisObj>();
 			items[i].NumObj = i + 1;
-			items[i].TextObj = Scene.Obj("text" + (i + 1), item);
+			items[i].TextObj = MainScene.Obj("text" + (i + 1), item);
 			items[i].TextObj.AddComponent<Animator>();
 		}
 		_gameControl.gunNum = 2;

@@ -19,8 +19,6 @@ public class RevolverTests
 		return b;
 	}
 
-	static AudioSource Sound(string name) { return Scene.Add<AudioSource>(name); }
-
 	static GameObject[] Sprites(string name)
 	{
 		GameObject[] all = new GameObject[6];
@@ -33,19 +31,19 @@ public class RevolverTests
 	{
 		guncontrol gun = Scene.Add<guncontrol>("revolver");
 		gun.bulletnumberInt = chambers;
-		gun.Corak = Sound("Corak"); gun.CorakPrazni = Sound("CorakPrazni"); gun.Pucanj = Sound("Pucanj"); gun.Puni = Sound("Puni");
+		gun.Corak = Scene.Add<AudioSource>("Corak"); gun.CorakPrazni = Scene.Add<AudioSource>("CorakPrazni"); gun.Pucanj = Scene.Add<AudioSource>("Pucanj"); gun.Puni = Scene.Add<AudioSource>("Puni");
 		string[] sets = { "metak", "buletUsed", "bullet", "shell" };
 		foreach (string set in sets)
 		{
 			GameObject[] sprites = Sprites(set);
 			for (int i = 0; i < 6; i++) typeof(guncontrol).GetField(set + (i + 1)).SetValue(gun, sprites[i]);
 		}
-		Button("hammer", -6, 0, typeof(backtriger)).GetComponent<backtriger>().BTrigerAudio = Sound("btriger");
+		Button("hammer", -6, 0, typeof(backtriger)).GetComponent<backtriger>().BTrigerAudio = Scene.Add<AudioSource>("btriger");
 		chamber3d cylinder = Button("cylinder", 0, 0, typeof(chamber3d), typeof(Spinning)).GetComponent<chamber3d>();
-		cylinder.BurenceZat = Sound("zat"); cylinder.Spin1 = Sound("spin1"); cylinder.Spin2 = Sound("spin2");
+		cylinder.BurenceZat = Scene.Add<AudioSource>("zat"); cylinder.Spin1 = Scene.Add<AudioSource>("spin1"); cylinder.Spin2 = Scene.Add<AudioSource>("spin2");
 		Button("latch", 6, 0, typeof(lockSC));
 		gunempty body = Button("body", 0, 3, typeof(gunempty)).GetComponent<gunempty>();
-		body.Prazni = Sound("prazni");
+		body.Prazni = Scene.Add<AudioSource>("prazni");
 		body.gunobj = MainScene.Obj("gunobj", null, typeof(Animator));
 		body.emptyobj = MainScene.Obj("emptyobj", null, typeof(Animator));
 		Engine.Frame();
@@ -151,10 +149,10 @@ public class RevolverTests
 	[Fact]
 	public void RevolverScreenSpawnsTheGunAndTogglesItsSettings()
 	{
-		GameObject screen = Scene.Obj("screen");
+		GameObject screen = MainScene.Obj("screen");
 		gunInst inst = screen.AddComponent<gunInst>();
-		inst.guiObj = Scene.Obj("left");
-		inst.guiObjDesno = Scene.Obj("right");
+		inst.guiObj = MainScene.Obj("left");
+		inst.guiObjDesno = MainScene.Obj("right");
 		inst.flashObj = Button("flashBtn", -6);
 		inst.vibrateObj = Button("vibrateBtn", -4);
 		inst.back = Button("backBtn", -2);
@@ -200,12 +198,12 @@ public class RevolverTests
 	public void ShootingRangeMovesWithinItsLimitsAndShoots()
 	{
 		positionSc range = Scene.Add<positionSc>("range");
-		range.audio1 = Sound("shot");
-		range.handObj = Scene.Obj("hand");
+		range.audio1 = Scene.Add<AudioSource>("shot");
+		range.handObj = MainScene.Obj("hand");
 		range.fireSprite = MainScene.Obj("fireSprite", null, typeof(SpriteRenderer));
 		range.lopta = MainScene.Obj("lopta", null, typeof(Animator));
 		range.zoomObj = MainScene.Obj("zoomAnim", null, typeof(Animator));
-		range.shootingRange = Scene.Obj("target");
+		range.shootingRange = MainScene.Obj("target");
 		string[] buttons = { "inputAcc", "positionXp", "positionXm", "positionYp", "positionYm", "zoomP", "zoomM", "shootObj", "applicationback", "objdesno", "objlevo", "dolelevo", "doledesno" };
 		for (int i = 0; i < buttons.Length; i++)
 			typeof(positionSc).GetField(buttons[i]).SetValue(range, Button(buttons[i], -7.5f + i * 1.2f, -4));
@@ -243,8 +241,8 @@ public class RevolverTests
 	[Fact]
 	public void MinigunSpinsUpFiresWhileHeldAndClicksLocked()
 	{
-		GameObject gun = Scene.Obj("minigun");
-		Scene.Obj("Telo", gun).AddComponent<Animation>();
+		GameObject gun = MainScene.Obj("minigun");
+		MainScene.Obj("Telo", gun).AddComponent<Animation>();
 		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
 		MainScene.Obj("gui_bullets", null, typeof(bullets_vul));
 		MainScene.Obj("Cylindar", null, typeof(AudioSource), typeof(vulcan_cyl));
@@ -282,8 +280,8 @@ public class RevolverTests
 	[Fact]
 	public void GrenadeLauncherFiresOnlyClosedAndOffSafe()
 	{
-		GameObject gun = Scene.Obj("launcher");
-		Scene.Obj("Telo", gun).AddComponent<Animation>();
+		GameObject gun = MainScene.Obj("launcher");
+		MainScene.Obj("Telo", gun).AddComponent<Animation>();
 		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
 		MainScene.Obj("Cylindar", null, typeof(AudioSource), typeof(vulcan_cyl));
 		GameObject opener = Button("Otvarac", -6, 0, typeof(Animator), typeof(AudioSource));

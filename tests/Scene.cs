@@ -24,16 +24,9 @@ static class Scene
 		foreach (var (field, value) in statics) field.SetValue(null, value);
 	}
 
-	public static GameObject Obj(string name, GameObject parent = null)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
 	public static T Add<T>(string name, GameObject parent = null) where T : Component
 	{
-		return Obj(name, parent).AddComponent<T>();
+		return MainScene.Obj(name, parent).AddComponent<T>();
 	}
 
 	/// <summary>The example's main scene as the phone starts it, with the zombie panel dismissed by Escape.</summary>

@@ -112,7 +112,7 @@ public class WeaponPartsTests
 		GameObject kocnica = Part("kocnica");
 		swipe_detection detection = kocnica.AddComponent<swipe_detection>();
 		detection.minSwipeDistX = detection.minSwipeDistY = 50;
-		GameObject player = Scene.Obj("player");
+		GameObject player = MainScene.Obj("player");
 		rotate rotor = kocnica.AddComponent<rotate>();
 		rotor.rotateObj = kocnica;
 		rotor.player = player.transform;
@@ -167,7 +167,7 @@ public class WeaponPartsTests
 	[Fact]
 	public void EffectsPlaceAndRemoveThemselves()
 	{
-		Scene.Obj("FireHold");
+		MainScene.Obj("FireHold");
 		GameObject shell = MainScene.Obj("shell", null, typeof(Animator), typeof(AudioSource), typeof(caura), typeof(unisti));
 		GameObject flash = MainScene.Obj("flash", null, typeof(fire), typeof(pozicija));
 		_gameControl.mirror = true;
@@ -195,8 +195,8 @@ public class WeaponPartsTests
 	{
 		GameObject body = Part("body");
 		springdump spring = body.AddComponent<springdump>();
-		spring.targetA = Scene.Obj("A").transform;
-		spring.targetB = Scene.Obj("B").transform;
+		spring.targetA = MainScene.Obj("A").transform;
+		spring.targetB = MainScene.Obj("B").transform;
 		spring.targetB.position = new Vector3(1, 0, 0);
 		shakeRotate.rotate = 10;
 		body.AddComponent<shakeRotate>();
@@ -227,7 +227,7 @@ public class WeaponPartsTests
 	[Fact]
 	public void MachineGunLoadsCocksAndFiresInBursts()
 	{
-		GameObject gun = Scene.Obj("gun");
+		GameObject gun = MainScene.Obj("gun");
 		GameObject telo = MainScene.Obj("Telo", gun, typeof(AudioSource), typeof(Animator), typeof(Animation));
 		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
 		foreach (string name in new[] { "Caure", "Meci", "SniperSmoke", "Smoke" }) MainScene.Obj(name, gun, typeof(ParticleSystem));
@@ -272,7 +272,7 @@ public class WeaponPartsTests
 	[Fact]
 	public void KontrolerFiresWithTheBoltClosedAndEjectsWhenOpened()
 	{
-		GameObject gun = Scene.Obj("gun");
+		GameObject gun = MainScene.Obj("gun");
 		gun.AddComponent<Animator>();
 		Kontroler k = gun.AddComponent<Kontroler>();
 		k.metakCev = MainScene.Obj("metak", gun, typeof(SpriteRenderer));
