@@ -30,6 +30,7 @@ public static class MainScene
 		camera.transform.position = new Vector3(0, 0, -10);
 		foreach (string audio in new[] { "menuMusic", "MenuAudio", "SwitchAudio", "ClipAudio" })
 			Obj(audio, null, typeof(AudioSource));
+		GameObject.Find("menuMusic").GetComponent<AudioSource>().loop = true;
 		Obj("poz", null, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().color = new Color(0.6f, 0.6f, 0.6f, 0.4f);
 
 		GameObject theGame = Obj("TheGame", null, typeof(_buysetup));

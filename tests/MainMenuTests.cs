@@ -172,6 +172,19 @@ public class MainMenuTests
 	}
 
 	[Fact]
+	public void TheWheelPositionSurvivesAQuitAndANewStart()
+	{
+		Scene.StartMenu();
+		Scene.OpenList(5);
+		Engine.Swipe(Wheel, new Vector2(-300, 0), 0.1f);
+		Find("TheGame").SendMessage("ExitGame");
+		Scene.StartMenu(true, Application.persistentDataPath);
+		Engine.Tap(Find("Weapons"));
+		Engine.Run(0.5f);
+		Assert.Equal(4, swipeX.pozicija);
+	}
+
+	[Fact]
 	public void EscapeLeavesInfoAndSettings()
 	{
 		Scene.StartMenu();

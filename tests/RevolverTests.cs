@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -112,7 +113,7 @@ public class RevolverTests
 		Engine.Tap(GameObject.Find("cylinder"));
 		Assert.False(lockSC.locktrig);
 		Assert.Equal(120, guncontrol.metakid);
-		Assert.True(GameObject.Find("zat").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(1, GameObject.Find("zat").GetComponent<AudioSource>().playCount);
 	}
 
 	[Fact]
@@ -129,6 +130,21 @@ public class RevolverTests
 		int stopped = guncontrol.metakid;
 		Engine.Run(0.3f);
 		Assert.Equal(stopped, guncontrol.metakid);
+	}
+
+	[Fact]
+	public void EachSpinPlaysItsSoundAndVibrates()
+	{
+		Revolver();
+		chamber3d cylinder = GameObject.Find("cylinder").GetComponent<chamber3d>();
+		cylinder.Spin1.clip = new AudioClip { length = 1.5f };
+		_gameControl.vibrate = true;
+		Engine.Tap(cylinder.gameObject);
+		Engine.Run(2);
+		Engine.Tap(cylinder.gameObject);
+		Engine.Run(2);
+		Assert.Equal(2, cylinder.Spin1.playCount);
+		Assert.Equal(2, Engine.ActivityCalls.Count(c => c == "Vibrate(2)"));
 	}
 
 	[Fact]

@@ -18,9 +18,10 @@ static class Scene
 		.Where(f => !f.IsLiteral && !f.IsInitOnly)
 		.Select(f => (f, f.GetValue(null))).ToList();
 
-	public static void New()
+	/// <summary>With data, the game starts again on that PlayerPrefs folder.</summary>
+	public static void New(string data = null)
 	{
-		Engine.Reset();
+		Engine.Reset(data);
 		foreach (var (field, value) in statics) field.SetValue(null, value);
 	}
 
@@ -30,9 +31,9 @@ static class Scene
 	}
 
 	/// <summary>The example's main scene as the phone starts it, with the zombie panel dismissed by Escape.</summary>
-	public static void StartMenu(bool dismissZombie = true)
+	public static void StartMenu(bool dismissZombie = true, string data = null)
 	{
-		New();
+		New(data);
 		MainScene.Build();
 		Engine.Run(2.1f);
 		if (dismissZombie) { Engine.Key(KeyCode.Escape); Engine.Run(1.2f); }

@@ -176,7 +176,7 @@ public class WeaponPartsTests
 		Assert.Equal("FireHold", flash.transform.parent.name);
 		Assert.StartsWith("caura", State(shell));
 		Engine.Run(0.7f);
-		Assert.True(shell.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(1, shell.GetComponent<AudioSource>().playCount);
 		Engine.Run(1);
 		Assert.Null(GameObject.Find("shell"));
 

@@ -29,9 +29,9 @@ namespace GooglePlayGames
 
 		public static void Activate() { Social.Active = Instance; }
 
-		internal ILocalUser localUser { get { return user; } }
+		public ILocalUser localUser { get { return user; } }
 
-		internal void ReportScore(long score, string board, Action<bool> callback)
+		public void ReportScore(long score, string board, Action<bool> callback)
 		{
 			long best;
 			if (user.authenticated && (!scores.TryGetValue(board, out best) || score > best)) scores[board] = score;

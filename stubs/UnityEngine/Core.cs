@@ -124,6 +124,8 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) { Engine.Send(this, methodName, true); }
+
+		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, true, value); }
 	}
 
 	public class Component : Object

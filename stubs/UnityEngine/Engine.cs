@@ -16,7 +16,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		static readonly List<Object> toDestroy = new List<Object>();
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
 		internal static bool inFrame, inEndOfFrame;
 		internal static int frameCount;
 		static double fixedTime;
@@ -27,7 +27,8 @@ namespace UnityEngine
 		public static readonly List<string> Labels = new List<string>();
 		public static bool Quit;
 
-		public static void Reset()
+		/// <summary>An empty scene; PlayerPrefs in a new empty folder, or in dataPath as a new start on it.</summary>
+		public static void Reset(string dataPath = null)
 		{
 			roots.Clear(); coroutines.Clear(); prefabs.Clear(); toDestroy.Clear();
 			Log.Clear(); ActivityCalls.Clear(); OpenedUrls.Clear(); Labels.Clear();
@@ -36,7 +37,7 @@ namespace UnityEngine
 			Input.Reset();
 			Screen.width = 1920; Screen.height = 1080;
 			Random.generator = new System.Random(1);
-			string data = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+			string data = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(data);
 			Application.persistentDataPath = data;
 			PlayerPrefs.Reload();
@@ -298,24 +299,26 @@ namespace UnityEngine
 
 		// ---- messages and coroutines ----
 
-		internal static MethodInfo Method(Type type, string name)
+		// The method of that name taking no arguments, or with a value, one parameter that takes it.
+		internal static MethodInfo Method(Type type, string name, Type valueType = null)
 		{
 			MethodInfo m;
-			if (methods.TryGetValue((type, name), out m)) return m;
+			if (methods.TryGetValue((type, name, valueType), out m)) return m;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(x => x.Name == name && x.GetParameters().All(p => p.IsOptional));
-			methods[(type, name)] = m;
+					.FirstOrDefault(x => x.Name == name && (valueType == null ? x.GetParameters().All(p => p.IsOptional)
+						: x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsAssignableFrom(valueType)));
+			methods[(type, name, valueType)] = m;
 			return m;
 		}
 
-		static bool Call(MonoBehaviour mb, string name)
+		static bool Call(MonoBehaviour mb, string name, object value = null)
 		{
-			MethodInfo m = Method(mb.GetType(), name);
+			MethodInfo m = Method(mb.GetType(), name, value?.GetType());
 			if (m == null) return false;
 			try
 			{
-				object result = m.Invoke(mb, m.GetParameters().Select(p => p.DefaultValue).ToArray());
+				object result = m.Invoke(mb, value != null ? new[] { value } : m.GetParameters().Select(p => p.DefaultValue).ToArray());
 				if (result is IEnumerator routine) StartCoroutine(mb, routine, null);
 			}
 			catch (TargetInvocationException e)
@@ -325,12 +328,12 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void Send(GameObject go, string name, bool requireReceiver)
+		internal static void Send(GameObject go, string name, bool requireReceiver, object value = null)
 		{
 			if (!go.activeInHierarchy) return;
 			bool received = false;
 			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
-				if (!mb.destroyed && Call(mb, name)) received = true;
+				if (!mb.destroyed && Call(mb, name, value)) received = true;
 			if (!received && requireReceiver) Debug.Log("SendMessage " + name + " has no receiver! (" + go.name + ")");
 		}
 

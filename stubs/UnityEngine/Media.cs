@@ -6,7 +6,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		/// <summary>Seconds; whoever makes the clip sets it (a blank clip is 0).</summary>
+		public float length { get; set; }
+	}
 
 	public class AudioSource : Behaviour
 	{
@@ -14,14 +18,18 @@ namespace UnityEngine
 		public float volume { get; set; } = 1;
 		public float pitch { get; set; } = 1;
 		public bool mute { get; set; }
-		public bool isPlaying { get; private set; }
+		public bool loop { get; set; }
+		bool playing;
+		double startedAt;
+		/// <summary>From Play until Stop, or until the clip's length has passed in game time, unless loop.</summary>
+		public bool isPlaying { get { return playing && (loop || Time.exactTime - startedAt <= (clip == null ? 0 : clip.length)); } }
 		/// <summary>The clip last started by Play or PlayOneShot, and how many were started.</summary>
 		public AudioClip lastPlayed { get; private set; }
 		public int playCount { get; private set; }
 
-		public void Play() { isPlaying = true; lastPlayed = clip; playCount++; }
+		public void Play() { playing = true; startedAt = Time.exactTime; lastPlayed = clip; playCount++; }
 		public void PlayOneShot(AudioClip c) { lastPlayed = c; playCount++; }
-		public void Stop() { isPlaying = false; }
+		public void Stop() { playing = false; }
 	}
 
 	public class Animator : Behaviour

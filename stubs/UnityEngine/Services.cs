@@ -65,8 +65,10 @@ namespace UnityEngine
 			Console.WriteLine("[open url] " + url);
 		}
 
+		/// <summary>Closes the game: PlayerPrefs are written, as Unity's player writes them on quit.</summary>
 		public static void Quit()
 		{
+			PlayerPrefs.Save();
 			Engine.Quit = true;
 			Console.WriteLine("[quit]");
 		}

@@ -1,11 +1,16 @@
 // Stand-in for Unity's Social API (UnityEngine.Social and UnityEngine.SocialPlatforms): it hands
-// every call to the active platform, which the Play Games stand-in becomes when activated.
+// every call to the active platform, which the Play Games stand-in becomes when activated; until
+// then a local platform whose user stays signed out.
 using System;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface ISocialPlatform { }
+	public interface ISocialPlatform
+	{
+		ILocalUser localUser { get; }
+		void ReportScore(long score, string board, Action<bool> callback);
+	}
 
 	public interface ILocalUser
 	{
@@ -20,12 +25,24 @@ namespace UnityEngine
 {
 	public static class Social
 	{
-		public static ISocialPlatform Active { get; set; }
+		// Unity's default platform until another is activated: a local user and no sign-in service.
+		class Local : ISocialPlatform, ILocalUser
+		{
+			public ILocalUser localUser { get { return this; } }
+			public bool authenticated { get { return false; } }
+			public string userName { get { return ""; } }
+			public Texture2D image { get { return null; } }
+			public void Authenticate(Action<bool> callback) { callback(false); }
+			public void ReportScore(long score, string board, Action<bool> callback) { callback(false); }
+		}
 
-		static GooglePlayGames.PlayGamesPlatform Platform { get { return (GooglePlayGames.PlayGamesPlatform)Active; } }
+		static readonly ISocialPlatform local = new Local();
+		static ISocialPlatform active;
 
-		public static ILocalUser localUser { get { return Platform.localUser; } }
+		public static ISocialPlatform Active { get { return active ?? local; } set { active = value; } }
 
-		public static void ReportScore(long score, string board, Action<bool> callback) { Platform.ReportScore(score, board, callback); }
+		public static ILocalUser localUser { get { return Active.localUser; } }
+
+		public static void ReportScore(long score, string board, Action<bool> callback) { Active.ReportScore(score, board, callback); }
 	}
 }
