@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -142,15 +144,24 @@ public static class MainScene
 		rifle.kundak = Part("Kundak", root, -3, 0);
 		rifle.sarzer = Part("sarzer", root, -1, -2);
 		rifle.repetirPlocica = Part("plocica", root, 2, 1);
-		foreach (string sound in new[] { "pucanj", "repBack", "repFwd", "hammer", "clipIn", "clipOut", "prazan", "shells", "bullets" })
-			typeof(Control_Rifle).GetField(sound).SetValue(rifle, new AudioClip { name = sound });
+		Clips(rifle);
 		return root;
 	}
 
-	static GameObject Part(string name, GameObject root, float x, float y)
+	/// <summary>A part the player taps or swipes, at (x, y) in steps of 1.2 units, with more components.</summary>
+	public static GameObject Part(string name, GameObject root, float x, float y, params Type[] components)
 	{
 		GameObject part = Obj(name, root, typeof(SpriteRenderer), typeof(Animator), typeof(BoxCollider));
+		foreach (Type t in components) part.AddComponent(t);
 		part.transform.localPosition = new Vector3(x * 1.2f, y * 1.2f, 0);
 		return part;
+	}
+
+	/// <summary>Gives each of the script's sounds (its public AudioClip fields) a blank clip named after it.</summary>
+	public static T Clips<T>(T script) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
+			f.SetValue(script, new AudioClip { name = f.Name });
+		return script;
 	}
 }

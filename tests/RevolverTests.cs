@@ -5,53 +5,17 @@ using Xunit;
 /// <summary>Jobs 23-27: the revolver, its screen and shooting range, the minigun and the grenade launcher.</summary>
 public class RevolverTests
 {
-	public RevolverTests()
+	public RevolverTests() { Scene.New(); }
+
+	// The example's revolver screen with revolver N; the gun it spawns starts on the next frame.
+	static guncontrol Revolver(int gun = 1)
 	{
-		Scene.New();
-		Scene.Add<Camera>("Main Camera").transform.position = new Vector3(0, 0, -10);
+		Scenes.RevolverScreen(gun);
+		Engine.Run(2 / 60f);
+		return GameObject.Find("revolver").GetComponent<guncontrol>();
 	}
 
-	static GameObject Button(string name, float x, float y = 0, params System.Type[] components)
-	{
-		GameObject b = MainScene.Obj(name, null, components);
-		b.AddComponent<BoxCollider>();
-		b.AddComponent<SpriteRenderer>();
-		b.transform.position = new Vector3(x, y, 0);
-		return b;
-	}
-
-	static GameObject[] Sprites(string name)
-	{
-		GameObject[] all = new GameObject[6];
-		for (int i = 0; i < 6; i++) all[i] = MainScene.Obj(name + (i + 1), null, typeof(SpriteRenderer));
-		return all;
-	}
-
-	// A six-shot revolver: guncontrol with its chambers, the hammer, the cylinder, the latch and the gun body.
-	static guncontrol Revolver(int chambers = 6)
-	{
-		guncontrol gun = Scene.Add<guncontrol>("revolver");
-		gun.bulletnumberInt = chambers;
-		gun.Corak = Scene.Add<AudioSource>("Corak"); gun.CorakPrazni = Scene.Add<AudioSource>("CorakPrazni"); gun.Pucanj = Scene.Add<AudioSource>("Pucanj"); gun.Puni = Scene.Add<AudioSource>("Puni");
-		string[] sets = { "metak", "buletUsed", "bullet", "shell" };
-		foreach (string set in sets)
-		{
-			GameObject[] sprites = Sprites(set);
-			for (int i = 0; i < 6; i++) typeof(guncontrol).GetField(set + (i + 1)).SetValue(gun, sprites[i]);
-		}
-		Button("hammer", -6, 0, typeof(backtriger)).GetComponent<backtriger>().BTrigerAudio = Scene.Add<AudioSource>("btriger");
-		chamber3d cylinder = Button("cylinder", 0, 0, typeof(chamber3d), typeof(Spinning)).GetComponent<chamber3d>();
-		cylinder.BurenceZat = Scene.Add<AudioSource>("zat"); cylinder.Spin1 = Scene.Add<AudioSource>("spin1"); cylinder.Spin2 = Scene.Add<AudioSource>("spin2");
-		Button("latch", 6, 0, typeof(lockSC));
-		gunempty body = Button("body", 0, 3, typeof(gunempty)).GetComponent<gunempty>();
-		body.Prazni = Scene.Add<AudioSource>("prazni");
-		body.gunobj = MainScene.Obj("gunobj", null, typeof(Animator));
-		body.emptyobj = MainScene.Obj("emptyobj", null, typeof(Animator));
-		Engine.Frame();
-		return gun;
-	}
-
-	static int[] States() { return new[] { guncontrol.bullet1State, guncontrol.bullet2State, guncontrol.bullet3State, guncontrol.bullet4State, guncontrol.bullet5State, guncontrol.bullet6State }; }
+	static int[] States() { return Scenes.Chambers(); }
 
 	[Fact]
 	public void RevolverLoadsCocksFiresAndClicks()
@@ -80,11 +44,11 @@ public class RevolverTests
 	}
 
 	[Theory]
-	[InlineData(6, 360)]
-	[InlineData(5, 300)]
-	public void LoadingWrapsAfterTheLastChamber(int chambers, int last)
+	[InlineData(1, 360)]
+	[InlineData(3, 300)]
+	public void LoadingWrapsAfterTheLastChamber(int revolver, int last)
 	{
-		guncontrol gun = Revolver(chambers);
+		guncontrol gun = Revolver(revolver);
 		guncontrol.metakid = last;
 		gun.metakplus();
 		Engine.Frame();
@@ -165,25 +129,7 @@ public class RevolverTests
 	[Fact]
 	public void RevolverScreenSpawnsTheGunAndTogglesItsSettings()
 	{
-		GameObject screen = MainScene.Obj("screen");
-		gunInst inst = screen.AddComponent<gunInst>();
-		inst.guiObj = MainScene.Obj("left");
-		inst.guiObjDesno = MainScene.Obj("right");
-		inst.flashObj = Button("flashBtn", -6);
-		inst.vibrateObj = Button("vibrateBtn", -4);
-		inst.back = Button("backBtn", -2);
-		inst.ShootingRange = Button("rangeBtn", 0);
-		inst.Settings = Button("settingsBtn", 2);
-		Button("minus", 4, 0, typeof(SceneMinus));
-		GameObject panel = Engine.Prefab("Settings");
-		panel.AddComponent<Animator>();
-		Settings settings = panel.AddComponent<Settings>();
-		settings.obj1 = MainScene.Obj("vib", panel, typeof(SpriteRenderer), typeof(BoxCollider));
-		settings.obj2 = MainScene.Obj("fl", panel, typeof(SpriteRenderer), typeof(BoxCollider));
-		settings.exitObj = MainScene.Obj("exit", panel, typeof(BoxCollider));
-		settings.obj1.transform.position = new Vector3(0, 3, 0);
-		settings.exitObj.transform.position = new Vector3(3, 3, 0);
-		thegame.sceneInt = 2;
+		gunInst inst = Scenes.RevolverScreen(2);
 		Engine.Frame();
 		Assert.Equal("screen", GameObject.Find("Sturm Ruger(Clone)").transform.parent.name);
 		Assert.True(thegame.loaded);
@@ -204,7 +150,7 @@ public class RevolverTests
 		Engine.Tap(inst.ShootingRange);
 		Assert.Equal(4, thegame.menuInt);
 		Assert.False(thegame.loaded);
-		Engine.Tap(GameObject.Find("minus"));
+		Engine.Tap(GameObject.Find("SceneMinus"));
 		Assert.Equal(2, thegame.menuInt);
 		Engine.Tap(inst.back);
 		Assert.Equal(2, thegame.menuInt);
@@ -213,16 +159,7 @@ public class RevolverTests
 	[Fact]
 	public void ShootingRangeMovesWithinItsLimitsAndShoots()
 	{
-		positionSc range = Scene.Add<positionSc>("range");
-		range.audio1 = Scene.Add<AudioSource>("shot");
-		range.handObj = MainScene.Obj("hand");
-		range.fireSprite = MainScene.Obj("fireSprite", null, typeof(SpriteRenderer));
-		range.lopta = MainScene.Obj("lopta", null, typeof(Animator));
-		range.zoomObj = MainScene.Obj("zoomAnim", null, typeof(Animator));
-		range.shootingRange = MainScene.Obj("target");
-		string[] buttons = { "inputAcc", "positionXp", "positionXm", "positionYp", "positionYm", "zoomP", "zoomM", "shootObj", "applicationback", "objdesno", "objlevo", "dolelevo", "doledesno" };
-		for (int i = 0; i < buttons.Length; i++)
-			typeof(positionSc).GetField(buttons[i]).SetValue(range, Button(buttons[i], -7.5f + i * 1.2f, -4));
+		positionSc range = Scenes.Range();
 		Engine.Tilt(new Vector3(0.4f, 0.2f, 0));
 		Engine.Run(0.2f);
 		Assert.Equal(0.4f, range.shootingRange.transform.position.x, 2);
@@ -257,16 +194,8 @@ public class RevolverTests
 	[Fact]
 	public void MinigunSpinsUpFiresWhileHeldAndClicksLocked()
 	{
-		GameObject gun = MainScene.Obj("minigun");
-		MainScene.Obj("Telo", gun).AddComponent<Animation>();
-		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
-		MainScene.Obj("gui_bullets", null, typeof(bullets_vul));
-		MainScene.Obj("Cylindar", null, typeof(AudioSource), typeof(vulcan_cyl));
-		GameObject trigger = Button("trigger", 0, 0, typeof(Animation), typeof(AudioSource));
-		trigger.transform.parent = gun.transform;
-		trigger_script_vul shoot = trigger.AddComponent<trigger_script_vul>();
-		shoot.Locked = Scene.Clip("Locked");
-		GameObject lockButton = Button("lock", 5, 0, typeof(Animation), typeof(AudioSource), typeof(lock_script_vul));
+		Scenes.Minigun();
+		GameObject trigger = GameObject.Find("trigger"), lockButton = GameObject.Find("lock");
 		Engine.Frame();
 		Engine.Press(Engine.ScreenPoint(trigger));
 		Engine.Run(0.5f);
@@ -296,19 +225,8 @@ public class RevolverTests
 	[Fact]
 	public void GrenadeLauncherFiresOnlyClosedAndOffSafe()
 	{
-		GameObject gun = MainScene.Obj("launcher");
-		MainScene.Obj("Telo", gun).AddComponent<Animation>();
-		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
-		MainScene.Obj("Cylindar", null, typeof(AudioSource), typeof(vulcan_cyl));
-		GameObject opener = Button("Otvarac", -6, 0, typeof(Animator), typeof(AudioSource));
-		opener.AddComponent<rotateAngle>().otvarac = true;
-		GameObject body = Button("telo2", 0, 3, typeof(Animator));
-		body.AddComponent<rotateAngle>().telo2 = true;
-		GameObject trigger = Button("trigger", 6, 0, typeof(Animation), typeof(AudioSource));
-		trigger.transform.parent = gun.transform;
-		trigger.AddComponent<triggerM32>().Locked = Scene.Clip("Locked");
-		GameObject kocnica = Button("kocnica", 0, -3, typeof(AudioSource), typeof(Animator), typeof(swipeRotate));
-		Scene.Add<AudioSource>("Click");
+		Scenes.Launcher();
+		GameObject trigger = GameObject.Find("trigger"), kocnica = GameObject.Find("kocnica"), opener = GameObject.Find("Otvarac"), body = GameObject.Find("telo2");
 		Engine.Frame();
 		Engine.Tap(trigger);
 		Assert.Equal(6, M32_bullets.Bullets);

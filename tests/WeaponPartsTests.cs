@@ -227,28 +227,8 @@ public class WeaponPartsTests
 	[Fact]
 	public void MachineGunLoadsCocksAndFiresInBursts()
 	{
-		GameObject gun = MainScene.Obj("gun");
-		GameObject telo = MainScene.Obj("Telo", gun, typeof(AudioSource), typeof(Animator), typeof(Animation));
-		MainScene.Obj("eff_pucaj", gun, typeof(ParticleSystem));
-		foreach (string name in new[] { "Caure", "Meci", "SniperSmoke", "Smoke" }) MainScene.Obj(name, gun, typeof(ParticleSystem));
-		foreach (string name in new[] { "TrigerAudio", "LockAudio" }) MainScene.Obj(name, gun, typeof(AudioSource));
-		GameObject kundak = Part("Kundak");
-		kundak.AddComponent<swipeHoriz>().Vickers = true;
-		Control_Machine2 machine = telo.AddComponent<Control_Machine2>();
-		machine.BulletNum = 100;
-		machine.rafal = true;
-		machine.lock_state_num = 2;
-		machine.prazan = Scene.Clip("prazan");
-		machine.cauraObj = MainScene.Obj("caura", gun, typeof(SpriteRenderer));
-		machine.metakCev = MainScene.Obj("metak", gun, typeof(SpriteRenderer));
-		machine.dugme = Part("dugme", -8);
-		machine.dugme.AddComponent<SpriteRenderer>();
-		machine.okidac = Part("triger", 8);
-		machine.kocnica = Part("kocnica", 0);
-		machine.kocnica.transform.position = new Vector3(0, 4, 0);
-		machine.sarzer = Part("sarzer", 0);
-		machine.sarzer.transform.position = new Vector3(0, -4, 0);
-		Part("repetirP", 16);
+		Control_Machine2 machine = Scenes.MachineGun();
+		GameObject telo = machine.gameObject, kundak = GameObject.Find("Kundak");
 		Engine.Frame();
 		Engine.Tap(machine.okidac);
 		Assert.Equal("prazan", telo.GetComponent<AudioSource>().lastPlayed.name);
@@ -272,21 +252,14 @@ public class WeaponPartsTests
 	[Fact]
 	public void KontrolerFiresWithTheBoltClosedAndEjectsWhenOpened()
 	{
-		GameObject gun = MainScene.Obj("gun");
-		gun.AddComponent<Animator>();
-		Kontroler k = gun.AddComponent<Kontroler>();
-		k.metakCev = MainScene.Obj("metak", gun, typeof(SpriteRenderer));
-		k.repetirObj = Part("repetir", -8);
-		k.backTrig = Part("backtriger", 8);
-		k.okidac = Part("triger", 0);
-		k.kocnica = Part("kocnica", 16);
+		Kontroler k = Scenes.KontrolerScene();
 		int before = Kontroler.brojmetkova;
 		Engine.Frame();
 		Engine.Tap(k.okidac);
 		Assert.NotNull(GameObject.Find("fire(Clone)"));
 		Engine.Run(0.35f);
 		Assert.Equal(before - 1, Kontroler.brojmetkova);
-		Assert.Equal("gun", GameObject.Find("caura(Clone)").transform.parent.name);
+		Assert.Equal("kontroler", GameObject.Find("caura(Clone)").transform.parent.name);
 		Engine.Tap(k.repetirObj);
 		Assert.True(Kontroler.repetirOn);
 		Assert.Equal(before - 2, Kontroler.brojmetkova);

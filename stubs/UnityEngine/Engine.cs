@@ -25,13 +25,15 @@ namespace UnityEngine
 		public static readonly List<string> ActivityCalls = new List<string>();
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static readonly List<string> Labels = new List<string>();
+		/// <summary>The sounds started, by clip name (a blank clip: its source's object name).</summary>
+		public static readonly List<string> Sounds = new List<string>();
 		public static bool Quit;
 
 		/// <summary>An empty scene; PlayerPrefs in a new empty folder, or in dataPath as a new start on it.</summary>
 		public static void Reset(string dataPath = null)
 		{
 			roots.Clear(); coroutines.Clear(); prefabs.Clear(); toDestroy.Clear();
-			Log.Clear(); ActivityCalls.Clear(); OpenedUrls.Clear(); Labels.Clear();
+			Log.Clear(); ActivityCalls.Clear(); OpenedUrls.Clear(); Labels.Clear(); Sounds.Clear();
 			Quit = false; inFrame = false; frameCount = 0; fixedTime = 0;
 			Time.Reset();
 			Input.Reset();

@@ -27,8 +27,16 @@ namespace UnityEngine
 		public AudioClip lastPlayed { get; private set; }
 		public int playCount { get; private set; }
 
-		public void Play() { playing = true; startedAt = Time.exactTime; lastPlayed = clip; playCount++; }
-		public void PlayOneShot(AudioClip c) { lastPlayed = c; playCount++; }
+		public void Play() { playing = true; startedAt = Time.exactTime; Played(clip); }
+		public void PlayOneShot(AudioClip c) { Played(c); }
+
+		// Engine.Sounds names the clip, or for a blank one the source's object.
+		void Played(AudioClip c)
+		{
+			lastPlayed = c;
+			playCount++;
+			Engine.Sounds.Add(c != null && c.name != "" ? c.name : name);
+		}
 		public void Stop() { playing = false; }
 	}
 
