@@ -287,7 +287,8 @@ public class Control_Machine2 : MonoBehaviour
             okidacA.speed = 1f;
         }
 
-        if (!firstRecoil)
+        // On safe the trigger gives no shot.
+        if (!firstRecoil && !kocnicaOn)
         {
             // Bursts come either from the selector (rafalBo) or from the global _gameControl.rafal
             // setting.
@@ -362,7 +363,7 @@ public class Control_Machine2 : MonoBehaviour
                     firstRecoil = false;
                 }
             }
-            else if (brojmetkova > 0 && okidacOn && !firstRecoil && !dugmeOn)
+            else if (brojmetkova > 0 && okidacOn && !firstRecoil && !dugmeOn && !kocnicaOn)
             {
                 if (okidacOn && !firstRecoil)
                 {

@@ -84,9 +84,9 @@ public class Kontroler : MonoBehaviour {
 
 	IEnumerator okidacS()
 	{
-		// Firing only works with the bolt closed. A shot takes 0.3 s in total before the case is
-		// ejected and the round counted.
-		if (repetirOn == false) {
+		// Firing only works with the bolt closed and the safety off. A shot takes 0.3 s in total
+		// before the case is ejected and the round counted.
+		if (repetirOn == false && kocnicaOn == false) {
 			if (brojmetkova > 0) {
 				StartCoroutine ("backtrigS");
 				yield return new WaitForSeconds (0.2f);

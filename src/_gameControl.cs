@@ -22,6 +22,8 @@ public class _gameControl : MonoBehaviour
 		detectSwipe.kupljenaApp = true;
 		UnityEngine.PlayerPrefs.SetInt ("kupljenaAplikacija", (detectSwipe.kupljenaApp ? 1 : 0));
 		UnityEngine.PlayerPrefs.Save ();
+		// The wheel's slots re-read "kupiti" and drop their lock.
+		menu_cyl.change = true;
 
 	}
 

@@ -66,8 +66,8 @@ public AudioSource BTrigerAudio;
 			BTrigerAudio.Play();
 			backtrig1 = true;
 			cock = true;
-			// Advances one chamber unless locked, wrapping 60 to 360, so 120 becomes 60 and 60
-			// becomes 360.
+			// Advances one chamber unless locked, wrapping 60 to the last chamber (60 x bulletnumber),
+			// so 120 becomes 60 and 60 becomes 360 on a six-shot.
 			if (!lockSC.locktrig)
 			{
 				if (guncontrol.metakid > 60) 
@@ -76,7 +76,7 @@ public AudioSource BTrigerAudio;
 				}
 				else 
 				{
-					guncontrol.metakid = 360;
+					guncontrol.metakid = 60 * guncontrol.bulletnumber;
 				}
 			}
 		} 

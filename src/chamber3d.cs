@@ -42,8 +42,9 @@ public class chamber3d : MonoBehaviour {
 		{
 			BurenceZat.Play();
 			lockSC.locktrig = false;
-			// Releasing the lock plays its sound and moves the cylinder back one chamber.
-			guncontrol.metakid += 60;
+			// Releasing the lock plays its sound and moves the cylinder back one chamber, from the
+			// last chamber to the first.
+			guncontrol.metakid = guncontrol.metakid % (60 * guncontrol.bulletnumber) + 60;
 		}
 	}
 	IEnumerator dragbarell() {
@@ -64,10 +65,10 @@ public class chamber3d : MonoBehaviour {
 						vib();
 					}
 					
-					// Keeps metakid within 60 to 360 in steps of 60.
+					// Keeps metakid within 60 to the last chamber (60 x bulletnumber) in steps of 60.
 					if(guncontrol.metakid <= 60)
 					{
-						guncontrol.metakid = 360;
+						guncontrol.metakid = 60 * guncontrol.bulletnumber;
 					}
 					else
 					{
@@ -99,7 +100,7 @@ public class chamber3d : MonoBehaviour {
 					
 					if(guncontrol.metakid <= 60)
 					{
-						guncontrol.metakid = 360;
+						guncontrol.metakid = 60 * guncontrol.bulletnumber;
 					}
 					else
 					{

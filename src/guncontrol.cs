@@ -434,6 +434,11 @@ public class guncontrol : MonoBehaviour {
 	{
 		yield return null;
 
+		// A load with no empty chamber does nothing.
+		if (bullet1State != 0 && bullet2State != 0 && bullet3State != 0 && bullet4State != 0 && bullet5State != 0 && (bullet6State != 0 || bulletnumber == 5)) {
+			yield break;
+		}
+
 		// Wraps after the last chamber: for 5 rounds 300 goes to 60, and for 6 rounds 360 goes to
 		// 60.
 		if(bulletnumber==5){

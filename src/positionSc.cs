@@ -263,14 +263,15 @@ public class positionSc : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// The diagonal moves step both axes by 0.02 per frame but only check the x limit.
+	/// The diagonal moves step both axes by 0.02 per frame but only check the x limit they move
+	/// toward.
 	/// </summary>
 	IEnumerator XXdesno()
 	{
 		for(int g=0;g<1000;g++)
 		{
 			x = shootingRange.gameObject.transform.position.x;
-			if(x < 2.5f)
+			if(x > -2.5f)
 			{
 				Vector3 temp1 = new Vector3(-0.02f, -0.02f, 0f);
 				shootingRange.transform.position += temp1;
@@ -312,7 +313,7 @@ public class positionSc : MonoBehaviour {
 		for(int g=0;g<1000;g++)
 		{
 			x = shootingRange.gameObject.transform.position.x;
-			if(x < 2.5f)
+			if(x > -2.5f)
 			{
 				Vector3 temp1 = new Vector3(-0.02f, 0.02f, 0f);
 				shootingRange.transform.position += temp1;

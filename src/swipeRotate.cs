@@ -247,8 +247,8 @@ public class swipeRotate : MonoBehaviour
 							f2000_lock.f2000_semi = false;
 							f2000_lock.f2000_locked = true;
 
-							Control.rafalBo = true;
-							Control_Rifle.rafalBo = true;
+							Control.kocnicaOn = true;
+							Control_Rifle.kocnicaOn = true;
 							Debug.Log("semi_locked");
 							zvuk.PlayOneShot(on);
 						}
@@ -259,6 +259,7 @@ public class swipeRotate : MonoBehaviour
 							down = false;
 							semi = true;
 							Control.rafalBo = false;
+							Control_Rifle.rafalBo = false;
 							f2000_lock.f2000_auto = false;
 							f2000_lock.f2000_semi = true;
 							Debug.Log("auto_semi");

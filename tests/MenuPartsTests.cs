@@ -138,6 +138,18 @@ public class MenuPartsTests
 	}
 
 	[Fact]
+	public void ABoughtSlotDropsItsLockAndOpens()
+	{
+		Scene.StartMenu();
+		Engine.MarkPaid(MainScene.ProductId);
+		Scene.OpenWeapon(11);
+		Assert.False(Find("11").transform.Find("go_pro").GetComponent<SpriteRenderer>().enabled);
+		Engine.Tap(Find("MeniRotate(Clone)"));
+		Engine.Run(1);
+		Assert.Equal(2, _gameControl.menuInt);
+	}
+
+	[Fact]
 	public void BuySetupAndCheckVariablesReadTheStoredFlags()
 	{
 		Scene.New();

@@ -57,6 +57,40 @@ public class RevolverTests
 	}
 
 	[Fact]
+	public void ALoadWithNoEmptyChamberDoesNothing()
+	{
+		guncontrol gun = Revolver();
+		guncontrol.moontrig = true;
+		Engine.Run(1.1f);
+		gun.metakplus();
+		Engine.Frame();
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, States());
+		Assert.Equal(1, gun.Puni.playCount);
+	}
+
+	// The hammer, the spin and closing the cylinder keep to the five chambers of a five-shot.
+	[Fact]
+	public void AFiveShotTurnsThroughItsOwnChambers()
+	{
+		guncontrol gun = Revolver(3);
+		for (int i = 0; i < 5; i++) { gun.metakplus(); Engine.Frame(); }
+		for (int i = 0; i < 5; i++)
+		{
+			Engine.Tap(GameObject.Find("hammer"));
+			gun.metakminus();
+			Engine.Tap(GameObject.Find("hammer"));
+		}
+		Assert.Equal(new[] { 2, 2, 2, 2, 2, 0 }, States());
+		Assert.Equal(0, gun.Corak.playCount);
+		Engine.Tap(GameObject.Find("cylinder"));
+		for (int i = 0; i < 90; i++) { Engine.Frame(); Assert.InRange(guncontrol.metakid, 60, 300); }
+		guncontrol.metakid = 300;
+		Engine.Tap(GameObject.Find("latch"));
+		Engine.Tap(GameObject.Find("cylinder"));
+		Assert.Equal(60, guncontrol.metakid);
+	}
+
+	[Fact]
 	public void TheOpenCylinderBlocksFiringAndEjectsOnATap()
 	{
 		guncontrol gun = Revolver();
@@ -157,6 +191,20 @@ public class RevolverTests
 	}
 
 	[Fact]
+	public void TheScreensFlashAndVibrateTogglesReachTheGun()
+	{
+		guncontrol gun = Revolver();
+		Engine.Tap(GameObject.Find("flash"));
+		Engine.Tap(GameObject.Find("vibrate"));
+		gun.metakplus();
+		Engine.Frame();
+		gun.metakminus();
+		Assert.Equal(2, guncontrol.bullet2State);
+		Assert.Contains("Flash()", Engine.ActivityCalls);
+		Assert.Contains("Vibrate()", Engine.ActivityCalls);
+	}
+
+	[Fact]
 	public void ShootingRangeMovesWithinItsLimitsAndShoots()
 	{
 		positionSc range = Scenes.Range();
@@ -188,6 +236,21 @@ public class RevolverTests
 		Assert.False(range.fireSprite.GetComponent<SpriteRenderer>().enabled);
 		Engine.Tap(range.applicationback);
 		Assert.Equal(3, thegame.menuInt);
+	}
+
+	[Fact]
+	public void TheRightHandDiagonalsStopAtTheLeftEdge()
+	{
+		positionSc range = Scenes.Range();
+		Engine.Frame();
+		Engine.Tap(range.inputAcc);
+		foreach (GameObject arrow in new[] { range.objdesno, range.doledesno })
+		{
+			Engine.Press(Engine.ScreenPoint(arrow));
+			Engine.Run(3);
+			Engine.Release();
+			Assert.InRange(range.shootingRange.transform.position.x, -2.52f, -2.5f);
+		}
 	}
 
 	// The minigun: the lock spins the barrels up and down, the trigger fires from the belt while held.

@@ -107,6 +107,22 @@ public class WeaponPartsTests
 	}
 
 	[Fact]
+	public void SwipeRotateMode4SemiStopsBurstsAndLockedPutsTheSafetyOn()
+	{
+		GameObject kocnica = Part("kocnica");
+		kocnica.AddComponent<swipeRotate>().mode4 = true;
+		Engine.Frame();
+		Swipe(kocnica, Up);
+		Swipe(kocnica, Up);
+		Swipe(kocnica, Down);
+		Assert.Equal("auto_semi", State(kocnica));
+		Assert.False(Control.rafalBo || Control_Rifle.rafalBo);
+		Swipe(kocnica, Down);
+		Assert.Equal("semi_locked", State(kocnica));
+		Assert.True(Control.kocnicaOn && Control_Rifle.kocnicaOn);
+	}
+
+	[Fact]
 	public void SwipeDetectionAndRotateFollowTheTouch()
 	{
 		GameObject kocnica = Part("kocnica");
@@ -250,6 +266,22 @@ public class WeaponPartsTests
 	}
 
 	[Fact]
+	public void TheMachineGunGivesNoShotOnSafe()
+	{
+		Control_Machine2 machine = Scenes.MachineGun();
+		Engine.Frame();
+		Engine.Tap(machine.dugme);
+		Swipe(GameObject.Find("Kundak"), Right);
+		Engine.Tap(machine.kocnica);
+		Engine.Tap(machine.kocnica);
+		Assert.Equal("auto_locked", State(machine.kocnica));
+		Engine.Press(Engine.ScreenPoint(machine.okidac));
+		Engine.Run(0.5f);
+		Engine.Release();
+		Assert.Equal(100, Control_Machine2.brojmetkova);
+	}
+
+	[Fact]
 	public void KontrolerFiresWithTheBoltClosedAndEjectsWhenOpened()
 	{
 		Kontroler k = Scenes.KontrolerScene();
@@ -269,5 +301,17 @@ public class WeaponPartsTests
 		Assert.Equal(before - 2, Kontroler.brojmetkova);
 		Engine.Tap(k.kocnica);
 		Assert.Equal("kocnica", State(k.kocnica));
+	}
+
+	[Fact]
+	public void KontrolerGivesNoShotOnSafe()
+	{
+		Kontroler k = Scenes.KontrolerScene();
+		int before = Kontroler.brojmetkova;
+		Engine.Frame();
+		Engine.Tap(k.kocnica);
+		Engine.Tap(k.okidac);
+		Engine.Run(0.35f);
+		Assert.Equal(before, Kontroler.brojmetkova);
 	}
 }
