@@ -29,6 +29,7 @@ namespace UnityEngine
 
 		public void Play() { playing = true; startedAt = Time.exactTime; Played(clip); }
 		public void PlayOneShot(AudioClip c) { Played(c); }
+		public void Stop() { playing = false; }
 
 		// Engine.Sounds names the clip, or for a blank one the source's object.
 		void Played(AudioClip c)
@@ -37,7 +38,6 @@ namespace UnityEngine
 			playCount++;
 			Engine.Sounds.Add(c != null && c.name != "" ? c.name : name);
 		}
-		public void Stop() { playing = false; }
 	}
 
 	public class Animator : Behaviour
