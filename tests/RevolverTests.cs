@@ -15,8 +15,6 @@ public class RevolverTests
 		return GameObject.Find("revolver").GetComponent<guncontrol>();
 	}
 
-	static int[] States() { return Scenes.Chambers(); }
-
 	[Fact]
 	public void RevolverLoadsCocksFiresAndClicks()
 	{
@@ -25,7 +23,7 @@ public class RevolverTests
 		Engine.Frame();
 		gun.metakplus();
 		Engine.Frame();
-		Assert.Equal(new[] { 0, 1, 1, 0, 0, 0 }, States());
+		Assert.Equal(new[] { 0, 1, 1, 0, 0, 0 }, Scenes.Chambers());
 		Engine.Frame();
 		Assert.Equal(2, guncontrol.brojmetkova);
 		Assert.Equal(2, GameObject.Find("Puni").GetComponent<AudioSource>().playCount);
@@ -64,7 +62,7 @@ public class RevolverTests
 		Engine.Run(1.1f);
 		gun.metakplus();
 		Engine.Frame();
-		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, States());
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, Scenes.Chambers());
 		Assert.Equal(1, gun.Puni.playCount);
 	}
 
@@ -80,7 +78,7 @@ public class RevolverTests
 			gun.metakminus();
 			Engine.Tap(GameObject.Find("hammer"));
 		}
-		Assert.Equal(new[] { 2, 2, 2, 2, 2, 0 }, States());
+		Assert.Equal(new[] { 2, 2, 2, 2, 2, 0 }, Scenes.Chambers());
 		Assert.Equal(0, gun.Corak.playCount);
 		Engine.Tap(GameObject.Find("cylinder"));
 		for (int i = 0; i < 90; i++) { Engine.Frame(); Assert.InRange(guncontrol.metakid, 60, 300); }
@@ -96,7 +94,7 @@ public class RevolverTests
 		guncontrol gun = Revolver();
 		guncontrol.moontrig = true;
 		Engine.Run(1.1f);
-		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, States());
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, Scenes.Chambers());
 		Engine.Tap(GameObject.Find("latch"));
 		Assert.True(lockSC.locktrig);
 		gun.metakminus();
@@ -105,7 +103,7 @@ public class RevolverTests
 		Engine.Run(1.3f);
 		Assert.Equal(1, guncontrol.bullet6State);
 		Engine.Run(0.2f);
-		Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, States());
+		Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, Scenes.Chambers());
 		Assert.Equal(0, guncontrol.metakint);
 		Assert.Equal(6, GameObject.Find("prazni").GetComponent<AudioSource>().playCount);
 		Engine.Tap(GameObject.Find("cylinder"));
@@ -157,7 +155,7 @@ public class RevolverTests
 		Assert.Equal(2, guncontrol.bullet2State);
 		Assert.Contains("Flash()", Engine.ActivityCalls);
 		Engine.Run(1.1f);
-		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, States());
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, Scenes.Chambers());
 	}
 
 	[Fact]
