@@ -603,8 +603,8 @@ public class Control_Machine2 : MonoBehaviour
                 break;
             case 2:
 
-                // Without rafal, the counter is set back to 1, so the next tap lands on case 2
-                // again.
+                // Without rafal this is semi, and the counter is set to 0, so the next tap lands
+                // on case 1.
                 if (rafal)
                 {
                     kocnicaA.Play("locked_auto");
@@ -619,8 +619,8 @@ public class Control_Machine2 : MonoBehaviour
                     rafalBo = false;
                     kocnicaA.Play("semi_auto");
 
-                    kocnicaOn = true;
-                    swtichKocnica = 1;
+                    kocnicaOn = false;
+                    swtichKocnica = 0;
                 }
 
 
@@ -666,7 +666,10 @@ public class Control_Machine2 : MonoBehaviour
         thisShoot.PlayOneShot(prazan);
         metakCev.GetComponent<SpriteRenderer>().enabled = false;
         yield return new WaitForSeconds(0.1f);
-        brojmetkova--;
+        if (brojmetkova > 0)
+        {
+            brojmetkova--;
+        }
 
         yield return new WaitForSeconds(0.7f);
         thisShoot.PlayOneShot(bullets);

@@ -737,7 +737,7 @@ public class Control_Rifle : MonoBehaviour
 	}
 	/// <summary>
 	/// Cycles the selector through lock_state_num positions, wrapping back to 1. Rifles without
-	/// burst fire reset to 1 inside the switch, so they only ever alternate between two positions.
+	/// burst fire go back to 1 after position 2, so they alternate between locked and semi.
 	/// </summary>
 	void kocnicaMode()
 	{
@@ -780,8 +780,8 @@ public class Control_Rifle : MonoBehaviour
 			{
 				rafalBool = false; rafalBo = false;
 				kocnicaA.Play ("semi_auto");
-				kocnicaOn = true;
-				swtichKocnica = 1;
+				kocnicaOn = false;
+				swtichKocnica = 0;
 			}
 		break;
 		case 3:

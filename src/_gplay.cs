@@ -61,9 +61,11 @@ public class _gplay : MonoBehaviour {
 
 
 		yield return new WaitForSeconds(1);
-		// success is ignored; the button is redrawn from the authenticated state either way.
+		// success is ignored; the button is redrawn from the authenticated state either way, and
+		// the score is reported once signed in.
 		Social.localUser.Authenticate ((bool success) => {
 			gps_drawGraphic();
+			UpdateScore();
 		});
 
 

@@ -8,7 +8,7 @@ public class fps2 : MonoBehaviour {
 	public GUIStyle textStyle;
 	
 	void Start() {
-		timeA = Time.timeSinceLevelLoad;
+		timeA = Time.time;
 		// Keeps the counter across scene loads.
 		DontDestroyOnLoad(this);
 	}
@@ -16,11 +16,11 @@ public class fps2 : MonoBehaviour {
 	void Update() {
 		// Counts Update calls until more than 1 s has passed since timeA. The +1 adds the frame
 		// that closes the window.
-		if (Time.timeSinceLevelLoad - timeA <= 1) {
+		if (Time.time - timeA <= 1) {
 			fps++;
 		} else {
 			lastFPS = fps+1;
-			timeA = Time.timeSinceLevelLoad;
+			timeA = Time.time;
 			fps = 0;
 		}
 	}
@@ -36,7 +36,7 @@ public class fps2 : MonoBehaviour {
 		// Scales with screen height: a height of 1080 gives a font size of 54.
 		style.fontSize = screenh * 5 / 100;
 		style.normal.textColor = new Color (0.5f, 1.0f, 0.5f, 1.0f);
-		string text = string.Format("{0:0.0} ms ({1:0.} fps)", fps, lastFPS);
+		string text = string.Format("{0:0.0} ms ({1:0.} fps)", 1000f / lastFPS, lastFPS);
 		GUI.Label(rect, text, style);
 	}
 }

@@ -17,7 +17,7 @@ public class rotateAngle : MonoBehaviour {
 	/// </summary>
 	public static bool opened;
 
-	private bool otv;
+	private static bool otv;
 	private Vector2 firstPressPos;
 	private Vector2 secondPressPos;
 	private Vector2 currentSwipe;
@@ -101,7 +101,7 @@ public class rotateAngle : MonoBehaviour {
 	
 				GameObject.Find ("telo2").GetComponent<Animator> ().Play ("teloGore");
 				StartCoroutine ("zatvori");
-			} else {
+			} else if (telo2) {
 				zvuk.PlayOneShot (zvukOff);	
 			}
 			if (otvarac) {

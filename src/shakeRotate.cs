@@ -17,7 +17,7 @@ public class shakeRotate : MonoBehaviour {
 	
 	void Update () {
         // Normal mode covers rotateFloat of the remaining gap per frame, 0.5 by default; slow
-        // motion uses 0.05 and ignores mirroring.
+        // motion uses 0.05.
         if (!_gameControl.slowmo) {
             if (!_gameControl.mirror)
             {
@@ -32,7 +32,7 @@ public class shakeRotate : MonoBehaviour {
         }
         else
         {
-            Quaternion fromTo = Quaternion.AngleAxis(rotate, Vector3.forward);
+            Quaternion fromTo = Quaternion.AngleAxis(rotate, _gameControl.mirror ? Vector3.back : Vector3.forward);
             transform.rotation = Quaternion.Slerp(transform.rotation, fromTo, 0.05f);
         }
 

@@ -128,9 +128,9 @@ public class swipeHoriz : MonoBehaviour {
 				kunPrek ["kundakPreklop"].normalizedTime = 1f;
 				kunPrek ["kundakPreklop"].speed = -1.8f;
 				kunPrek.CrossFade ("kundakPreklop");
-				// With Vickers this call and the one below both play "on", so the click sounds
-				// twice.
-				zvuk.PlayOneShot (on);
+				if (Vickers == false) {
+					zvuk.PlayOneShot (on);
+				}
 				if (Vickers == true) {
 					Control_Machine.firstRecoil = true;
 					Control_Machine2.firstRecoil = true;
@@ -168,12 +168,14 @@ zvuk.PlayOneShot (on);
 				kunPrek ["kundakPreklop"].normalizedTime = 0f;
 				kunPrek ["kundakPreklop"].speed = 6.7f;
 				kunPrek.CrossFade ("kundakPreklop");
-				zvuk.PlayOneShot (on);
+				if (Vickers == false) {
+					zvuk.PlayOneShot (on);
+				}
 				if (Vickers == true) {
 					Control_Machine.firstRecoil = false;
 					Control_Machine2.firstRecoil = false;
 					ruckaOn = true;
-					zvuk.PlayOneShot (on);
+					zvuk.PlayOneShot (onSide);
 				}
 					done = true;
 

@@ -365,7 +365,7 @@ public class swipeRotate : MonoBehaviour
 					}
 				}
 				//SWIPE LEFT
-				if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
+				if (mode4 == false && currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
 
 					if (Control.kocnicaOn == true || Control_Rifle.kocnicaOn == true) {
 						Debug.Log("left swipe");
@@ -379,7 +379,7 @@ public class swipeRotate : MonoBehaviour
 					} 
 				}
 				//SWIPE RIGHT
-				if (currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
+				if (mode4 == false && currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
 					if (Control.kocnicaOn == false || Control_Rifle.kocnicaOn == false) {
 						Debug.Log("right swipe");
 						zvuk.PlayOneShot(off);

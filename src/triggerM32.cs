@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 
 /// <summary>
-/// Grenade launcher trigger. A press fires only when rotateAngle.opened is false and the safety is
-/// off; otherwise it plays the Locked clip.
+/// Grenade launcher trigger. A press fires only when rotateAngle.opened is false, the safety is
+/// off and a grenade is left; otherwise it plays the Locked clip.
 /// </summary>
 public class triggerM32 : MonoBehaviour
 {
@@ -55,11 +55,11 @@ public class triggerM32 : MonoBehaviour
 	{
 		trigger_back ();
 		Debug.Log("Pucaj !!!");
-		if (rotateAngle.opened == false && Control.kocnicaOn == false) {
+		if (rotateAngle.opened == false && Control.kocnicaOn == false && M32_bullets.Bullets >= 1) {
 			transform.parent.transform.Find ("eff_pucaj").GetComponent<ParticleSystem> ().Play ();
 			aud.PlayOneShot (Launch);
 			vulcan_cyl.pozicija++;
-			// Bullets never goes below zero. A shot at zero ammo still plays the launch effects.
+			// Bullets never goes below zero.
 			if (M32_bullets.Bullets >= 1) {
 				M32_bullets.Bullets--;
 			}

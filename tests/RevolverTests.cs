@@ -307,6 +307,7 @@ public class RevolverTests
 		Assert.False(rotateAngle.opened);
 		for (int i = 0; i < 7; i++) Engine.Tap(trigger);
 		Assert.Equal(0, M32_bullets.Bullets);
-		Assert.Equal(7, GameObject.Find("eff_pucaj").GetComponent<ParticleSystem>().plays);
+		Assert.Equal(6, GameObject.Find("eff_pucaj").GetComponent<ParticleSystem>().plays);
+		Assert.Equal("Locked", trigger.GetComponent<AudioSource>().lastPlayed.name);
 	}
 }

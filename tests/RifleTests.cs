@@ -81,6 +81,22 @@ public class RifleTests
 	}
 
 	[Fact]
+	public void WithoutBurstTheSelectorGoesLockedSemiLocked()
+	{
+		Ready(0);
+		Control_Rifle rifle = GameObject.Find("Telo").GetComponent<Control_Rifle>();
+		rifle.rafal = false;
+		rifle.lock_state_num = 2;
+		Gui.KocnMod();
+		Shot();
+		Assert.Equal(29, Control_Rifle.brojmetkova);
+		Gui.KocnMod();
+		Assert.Equal("auto_locked", GameObject.Find("kocnica").GetComponent<Animator>().state);
+		Shot();
+		Assert.Equal(29, Control_Rifle.brojmetkova);
+	}
+
+	[Fact]
 	public void TappingThePartsWorksTheRifleToo()
 	{
 		Scene.StartMenu();

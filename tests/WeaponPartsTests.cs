@@ -110,7 +110,8 @@ public class WeaponPartsTests
 	public void SwipeRotateMode4SemiStopsBurstsAndLockedPutsTheSafetyOn()
 	{
 		GameObject kocnica = Part("kocnica");
-		kocnica.AddComponent<swipeRotate>().mode4 = true;
+		swipeRotate selector = kocnica.AddComponent<swipeRotate>();
+		selector.mode4 = true;
 		Engine.Frame();
 		Swipe(kocnica, Up);
 		Swipe(kocnica, Up);
@@ -118,6 +119,11 @@ public class WeaponPartsTests
 		Assert.Equal("auto_semi", State(kocnica));
 		Assert.False(Control.rafalBo || Control_Rifle.rafalBo);
 		Swipe(kocnica, Down);
+		Assert.Equal("semi_locked", State(kocnica));
+		Assert.True(Control.kocnicaOn && Control_Rifle.kocnicaOn);
+		// Inverted mode4 has no sideways step.
+		selector.invert = true;
+		Swipe(kocnica, Right);
 		Assert.Equal("semi_locked", State(kocnica));
 		Assert.True(Control.kocnicaOn && Control_Rifle.kocnicaOn);
 	}
@@ -279,6 +285,14 @@ public class WeaponPartsTests
 		Engine.Run(0.5f);
 		Engine.Release();
 		Assert.Equal(100, Control_Machine2.brojmetkova);
+		// Without burst the selector goes locked, semi, locked.
+		machine.rafal = false;
+		Engine.Tap(machine.kocnica);
+		Engine.Tap(machine.okidac);
+		Engine.Run(0.5f);
+		Assert.Equal(99, Control_Machine2.brojmetkova);
+		Engine.Tap(machine.kocnica);
+		Assert.Equal("auto_locked", State(machine.kocnica));
 	}
 
 	[Fact]
