@@ -505,7 +505,7 @@ public class guicontrol : MonoBehaviour {
 
         if (!Application.isEditor)
         {
-            Social.ReportScore((long)_gplay.ukupnometkova, "YOUR_LEADERBOARD_ID", delegate (bool success) {
+            Social.ReportScore(_gplay.ukupnometkova, "YOUR_LEADERBOARD_ID", delegate (bool success) {
 
             });
         }

@@ -32,7 +32,7 @@ public class swipeMenu : MonoBehaviour {
 	}
 
 	void Start () {
-		rotateFloat = (float)0.3;
+		rotateFloat = 0.3f;
 		pozicija = 0;
 		
 		test1 = pozicija;
@@ -88,7 +88,7 @@ public class swipeMenu : MonoBehaviour {
 		}
 		
 		// Each step is 32.73 degrees, so pozicija 3 targets 98.19.
-		circle = (float)32.73*pozicija;
+		circle = 32.73f*pozicija;
 		
 		
 		Quaternion target =  Quaternion.AngleAxis(circle,Vector3.back);

@@ -67,7 +67,7 @@ public class swipeX : MonoBehaviour {
 		}
 
 
-		rotateFloat = (float)0.3;
+		rotateFloat = 0.3f;
 		// With no saved pozOruzja the wheel starts at slot 5. A saved 0 is moved to 11 below.
 		if(PlayerPrefs.HasKey("pozOruzja")){pozicija = PlayerPrefs.GetInt("pozOruzja");}else{pozicija = 5;}
 		
@@ -97,7 +97,7 @@ public class swipeX : MonoBehaviour {
 			circle = 0;
 		}
 		
-		circle = (float)32.73*pozicija;
+		circle = 32.73f*pozicija;
 		
 		
 		Quaternion target =  Quaternion.AngleAxis(circle,Vector3.back);

@@ -69,7 +69,7 @@ public class swipeXY : MonoBehaviour {
 	void OnMouseUp(){yes = false;}
 	
 	void Start () {
-		rotateFloat = (float)0.3;
+		rotateFloat = 0.3f;
 		// Starts at slot 1 every time; the saved pozOruzja is not read here.
 		pozicija = 1;
 		
@@ -199,7 +199,7 @@ public class swipeXY : MonoBehaviour {
 			circle = 0;
 		}
 		
-		circle = (float)32.73*pozicija;
+		circle = 32.73f*pozicija;
 		
 		
 		Quaternion target =  Quaternion.AngleAxis(circle,Vector3.back);
