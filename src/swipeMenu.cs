@@ -25,7 +25,7 @@ public class swipeMenu : MonoBehaviour {
 	
 	public static float rotateFloat = 0;
 	
-	private int test1;
+	private int lastPozicija;
 	
 	 void OnEnable(){
 		zvuk = GetComponent<AudioSource>();
@@ -35,7 +35,7 @@ public class swipeMenu : MonoBehaviour {
 		rotateFloat = 0.3f;
 		pozicija = 0;
 		
-		test1 = pozicija;
+		lastPozicija = pozicija;
 	}
 	
 	
@@ -76,9 +76,9 @@ public class swipeMenu : MonoBehaviour {
 
 	void  Update () {
 		
-		if(test1 != pozicija)
-				{test1 =  pozicija;
-					test();}
+		if(lastPozicija != pozicija)
+				{lastPozicija =  pozicija;
+					pozicijaChanged();}
 				
 		
 		
@@ -96,7 +96,7 @@ public class swipeMenu : MonoBehaviour {
 		transform.localRotation = Quaternion.Slerp (transform.localRotation, target,rotateFloat);
 	}
 	
-	void test()
+	void pozicijaChanged()
 	{
 		AudioSource zvuk= GetComponent<AudioSource>();
 		{zvuk.Play();}

@@ -24,7 +24,7 @@ public class swipeX : MonoBehaviour {
 	
 	public static float rotateFloat = 0;
 	
-	private int test1;
+	private int lastPozicija;
 	
 	private AudioSource zvuk;
 	
@@ -71,7 +71,7 @@ public class swipeX : MonoBehaviour {
 		// With no saved pozOruzja the wheel starts at slot 5. A saved 0 is moved to 11 below.
 		if(PlayerPrefs.HasKey("pozOruzja")){pozicija = PlayerPrefs.GetInt("pozOruzja");}else{pozicija = 5;}
 		
-		test1 = pozicija;
+		lastPozicija = pozicija;
 		if(pozicija==0)pozicija=11;
 		Debug.Log("pozicija je "+pozicija);
 		string oruzje = string.Empty+pozicija+string.Empty;
@@ -88,9 +88,9 @@ public class swipeX : MonoBehaviour {
 		if(pozicija==0){pozicija=11;}
 		if(pozicija==12){pozicija=1;}
 
-		if(test1 != pozicija)
+		if(lastPozicija != pozicija)
 		{
-			test1 =  pozicija;
+			lastPozicija =  pozicija;
 			}
 		if(circle>360)
 		{

@@ -41,7 +41,7 @@ public class swipeXY : MonoBehaviour {
 	
 	public static float rotateFloat = 0;
 	
-	private int test1;
+	private int lastPozicija;
 	
 	
 	private AudioSource zvuk;
@@ -73,7 +73,7 @@ public class swipeXY : MonoBehaviour {
 		// Starts at slot 1 every time; the saved pozOruzja is not read here.
 		pozicija = 1;
 		
-		test1 = pozicija;
+		lastPozicija = pozicija;
 		Debug.Log(pozicija);
 		yes =false;
 		
@@ -188,9 +188,9 @@ public class swipeXY : MonoBehaviour {
 
 			//ispod se vrti oruzje
 			
-			if(test1 != pozicija)
-				{test1 =  pozicija;
-					test();}
+			if(lastPozicija != pozicija)
+				{lastPozicija =  pozicija;
+					pozicijaChanged();}
 				
 		
 		
@@ -209,7 +209,7 @@ public class swipeXY : MonoBehaviour {
 
 	}
 	
-	void test()
+	void pozicijaChanged()
 	{
 		AudioSource zvuk= GetComponent<AudioSource>();
 	}

@@ -12,7 +12,7 @@ public class thisObj : MonoBehaviour {
 	private string message;
 	public int NumObj; 
 	GameObject nameObj; 
-	int test1;
+	int lastGunNum;
 	public GameObject TextObj; 
 	public float letterPause = 0.12f;
 	Animator animObj;
@@ -41,9 +41,9 @@ public class thisObj : MonoBehaviour {
 		}
 
 
-		// test1 holds the last gunNum handled, so transitions run once per change. It starts at 0,
-		// so a gunNum of 0 at start runs no transition.
-		if(_gameControl.gunNum != test1)
+		// lastGunNum holds the last gunNum handled, so transitions run once per change. It starts at
+		// 0, so a gunNum of 0 at start runs no transition.
+		if(_gameControl.gunNum != lastGunNum)
 		{
 			thisObjStart();
 		}
@@ -52,7 +52,7 @@ public class thisObj : MonoBehaviour {
 
 
 	void thisObjStart () {
-		test1 = _gameControl.gunNum;
+		lastGunNum = _gameControl.gunNum;
 
 
 		if(_gameControl.gunNum == NumObj){

@@ -8,7 +8,7 @@ public class vulcan_cyl : MonoBehaviour
 	float circle;
 	
 	public static float rotateFloat;
-	int test1;
+	int lastPozicija;
 	#endregion VARIABLES
 	#region Start
 
@@ -17,7 +17,7 @@ public class vulcan_cyl : MonoBehaviour
 	{
 		rotateFloat = 0.3f;
 		pozicija = 0;
-		test1=pozicija;
+		lastPozicija=pozicija;
 
 	}
 
@@ -26,10 +26,10 @@ public class vulcan_cyl : MonoBehaviour
 	void Update(){
 
 		// The sound plays once per frame in which the position changed.
-		if (test1!=pozicija){
+		if (lastPozicija!=pozicija){
 			
-			test1 = pozicija;
-			test();
+			lastPozicija = pozicija;
+			pozicijaChanged();
 		}
 
 
@@ -46,7 +46,7 @@ public class vulcan_cyl : MonoBehaviour
 		
 	}
 
-	void test() {
+	void pozicijaChanged() {
 		GameObject go2 = GameObject.Find("Cylindar"); 
 		AudioSource aud=go2.GetComponent<AudioSource>();
 		aud.Play();

@@ -63,7 +63,7 @@ public class zoom : MonoBehaviour
 				Debug.Log("4:3");
 				GameObject.Find ("Main Camera").GetComponent<Camera> ().orthographicSize = 7;
 			} 
-			test ();
+			applyMirror ();
 			GetComponentInChildren<Image> ().sprite = Z0;
 			// This looks up the object named after swipeX.pozicija followed by "(Clone)". It
 			// throws if no such object exists.
@@ -106,13 +106,13 @@ public class zoom : MonoBehaviour
 				
 			GameObject.Find (swipeX.pozicija+"(Clone)").transform.localPosition = new Vector3(0.85f,-0.5f,0f);
 			}
-		// zoomed is set before test() runs, so test() sees the final state.
+		// zoomed is set before applyMirror() runs, so applyMirror() sees the final state.
 		zoomed = true;
-			test();
+			applyMirror();
 			break;
 		}
 	}
-	void test()
+	void applyMirror()
 	{
 			// Mirror is switched on first and then turned off again if guicontrol.camOn is false.
 			// In that case the Z1 sprite is shown even after zooming out.
