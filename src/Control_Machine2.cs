@@ -87,7 +87,7 @@ public class Control_Machine2 : MonoBehaviour
     public float rafalFloat = 0.07f;
 
     public int lock_state_num;
-    int swtichKocnica = 1;
+    int switchKocnica = 1;
 
     bool pressed;
 
@@ -575,22 +575,22 @@ public class Control_Machine2 : MonoBehaviour
     }
 
     /// <summary>
-    /// swtichKocnica cycles 1..lock_state_num and then wraps to 1. Case 4 sets it to 0, so the next
+    /// switchKocnica cycles 1..lock_state_num and then wraps to 1. Case 4 sets it to 0, so the next
     /// tap gives 1.
     /// </summary>
     void kocnicaMode()
     {
-        if (swtichKocnica != lock_state_num)
+        if (switchKocnica != lock_state_num)
         {
-            swtichKocnica++;
+            switchKocnica++;
 
         }
         else
         {
-            swtichKocnica = 1;
+            switchKocnica = 1;
         }
 
-        switch (swtichKocnica)
+        switch (switchKocnica)
         {
             case 1:
                
@@ -620,7 +620,7 @@ public class Control_Machine2 : MonoBehaviour
                     kocnicaA.Play("semi_auto");
 
                     kocnicaOn = false;
-                    swtichKocnica = 0;
+                    switchKocnica = 0;
                 }
 
 
@@ -642,7 +642,7 @@ public class Control_Machine2 : MonoBehaviour
                     kocnicaA.Play("auto_semi");
 
                     kocnicaOn = true;
-                    swtichKocnica = 1;
+                    switchKocnica = 1;
                 }
 
                 break;
@@ -652,7 +652,7 @@ public class Control_Machine2 : MonoBehaviour
                 rafalBool = true;
                 rafalBo = true;
                 kocnicaOn = false;
-                swtichKocnica = 0;
+                switchKocnica = 0;
                 break;
         }
     }

@@ -107,7 +107,7 @@ public class Control_Rifle : MonoBehaviour
 	GameObject SmokeEndEff;
 
 	bool one = false;
-	int swtichKocnica = 1;
+	int switchKocnica = 1;
 	public int lock_state_num;
 	public float rafalFloat = 0.125f;
 
@@ -741,14 +741,14 @@ public class Control_Rifle : MonoBehaviour
 	/// </summary>
 	void kocnicaMode()
 	{
-		if (swtichKocnica != lock_state_num) {
-			swtichKocnica++;
+		if (switchKocnica != lock_state_num) {
+			switchKocnica++;
 		} else
 		{
-			swtichKocnica = 1;
+			switchKocnica = 1;
 		}
 		
-		switch (swtichKocnica)
+		switch (switchKocnica)
 		{
 		case 1: rafalBool = false;
 				rafalBo = false;
@@ -781,7 +781,7 @@ public class Control_Rifle : MonoBehaviour
 				rafalBool = false; rafalBo = false;
 				kocnicaA.Play ("semi_auto");
 				kocnicaOn = false;
-				swtichKocnica = 0;
+				switchKocnica = 0;
 			}
 		break;
 		case 3:
@@ -796,7 +796,7 @@ public class Control_Rifle : MonoBehaviour
 					kocnicaA.Play ("auto_semi");
 					kocnicaOn = true;
 					
-					swtichKocnica = 1;
+					switchKocnica = 1;
 				}
 		break;
 		case 4:
@@ -804,7 +804,7 @@ public class Control_Rifle : MonoBehaviour
 				rafalBool = true; rafalBo = true;
 				kocnicaOn = false;
 				// Set to 0 so that the next increment lands on position 1.
-				swtichKocnica = 0;
+				switchKocnica = 0;
 		break;	
 		}      
 	}

@@ -144,7 +144,7 @@ public class _banner : MonoBehaviour {
 		WWW www = new WWW(path); 
 		yield return www;
 		if(www.error == null){
-		 enableeBanner();
+		 enableBanner();
 			UrlMat.mainTexture = www.texture; // Assign that texure to the material. 
 			currentNum++; 
 		}
@@ -197,7 +197,7 @@ public class _banner : MonoBehaviour {
 			go.SetActive(false);
 		}
 	}
-	void enableeBanner(){
+	void enableBanner(){
 		foreach(GameObject go in banners){
 			go.SetActive(true);
 		}

@@ -64,7 +64,7 @@ public class swipeXY : MonoBehaviour {
 		
 	}
 	
-	void OnMoseDown(){yes = true;}
+	void OnMouseDown(){yes = true;}
 	
 	void OnMouseUp(){yes = false;}
 	
