@@ -77,7 +77,6 @@ public class _startMenu : MonoBehaviour
 								_gameControl.menuInt = 1;
 								
 								
-								int rand = PlayerPrefs.GetInt ("pozOruzja");
 								OnMenuSwitch.Play ();
 								GameObject.Find ("HandGunsButtOn").GetComponent<SpriteRenderer> ().sprite = S1;
 							}

@@ -103,7 +103,7 @@ public class gunInst : MonoBehaviour {
 				if(hit.collider.gameObject.name==Settings.name)
 				{
 					if (!thegame.menuBool){
-						GameObject a = Instantiate(Resources.Load("Settings")) as GameObject;
+						Instantiate(Resources.Load("Settings"));
 						Settings.GetComponent<SpriteRenderer>().color= Color.yellow;
 						thegame.menuBool=true;
 					}

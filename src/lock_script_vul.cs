@@ -48,10 +48,9 @@ public class lock_script_vul : MonoBehaviour
 
 	void OnEnable()
 	{
-		GameObject go1 = GameObject.Find("lock");
-		anim = go1.GetComponent<Animation>();
-		GameObject go2 = GameObject.Find("lock");
-		aud = go2.GetComponent<AudioSource>();
+		GameObject go = GameObject.Find("lock");
+		anim = go.GetComponent<Animation>();
+		aud = go.GetComponent<AudioSource>();
 
 
 		// Disabling the object stops its coroutines, so re-enabling in automatic mode restarts the

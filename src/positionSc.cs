@@ -174,13 +174,11 @@ public class positionSc : MonoBehaviour {
 	/// </summary>
 	IEnumerator firespritewait()
 	{
-		Vector3 temp1 = new Vector3(0f, 0.1f, 0f);
-		handObj.transform.position += temp1;
+		handObj.transform.position += new Vector3(0f, 0.1f, 0f);
 		fireSprite.GetComponent<SpriteRenderer>().enabled = true;
 		yield return new WaitForSeconds(0.01f);
 		fireSprite.GetComponent<SpriteRenderer>().enabled = false;
-		Vector3 temp2 = new Vector3(0f, -0.1f, 0f);
-		handObj.transform.position += temp2;
+		handObj.transform.position += new Vector3(0f, -0.1f, 0f);
 	}
 	/// <summary>
 	/// Plays 0.4 seconds of the zoom clip forward, then freezes it.
@@ -212,8 +210,7 @@ public class positionSc : MonoBehaviour {
 			// in the same frame and ends.
 			if(x < 2.5f)
 			{
-				Vector3 temp1 = new Vector3(0.02f, 0f, 0f);
-				shootingRange.transform.position += temp1;
+				shootingRange.transform.position += new Vector3(0.02f, 0f, 0f);
 				yield return null;
 			}
 		}
@@ -226,8 +223,7 @@ public class positionSc : MonoBehaviour {
 			x = shootingRange.gameObject.transform.position.x;
 			if(x > -2.5f)
 			{
-				Vector3 temp1 = new Vector3(0.02f, 0f, 0f);
-				shootingRange.transform.position -= temp1;
+				shootingRange.transform.position -= new Vector3(0.02f, 0f, 0f);
 				yield return null;
 			}
 		}
@@ -241,8 +237,7 @@ public class positionSc : MonoBehaviour {
 			y = shootingRange.gameObject.transform.position.y;
 			if(y < 1.9f)
 			{
-				Vector3 temp1 = new Vector3(0f, 0.02f, 0f);
-				shootingRange.transform.position += temp1;
+				shootingRange.transform.position += new Vector3(0f, 0.02f, 0f);
 				yield return null;
 			}
 		}
@@ -256,8 +251,7 @@ public class positionSc : MonoBehaviour {
 			y = shootingRange.gameObject.transform.position.y;
 			if(y > -1.2f)
 			{
-				Vector3 temp1 = new Vector3(0f, 0.02f, 0f);
-				shootingRange.transform.position -= temp1;
+				shootingRange.transform.position -= new Vector3(0f, 0.02f, 0f);
 				yield return null;
 			}
 		}
@@ -273,8 +267,7 @@ public class positionSc : MonoBehaviour {
 			x = shootingRange.gameObject.transform.position.x;
 			if(x > -2.5f)
 			{
-				Vector3 temp1 = new Vector3(-0.02f, -0.02f, 0f);
-				shootingRange.transform.position += temp1;
+				shootingRange.transform.position += new Vector3(-0.02f, -0.02f, 0f);
 				yield return null;
 			}
 		}
@@ -287,8 +280,7 @@ public class positionSc : MonoBehaviour {
 			x = shootingRange.gameObject.transform.position.x;
 			if(x < 2.5f)
 			{
-				Vector3 temp1 = new Vector3(0.02f, -0.02f, 0f);
-				shootingRange.transform.position += temp1;
+				shootingRange.transform.position += new Vector3(0.02f, -0.02f, 0f);
 				yield return null;
 			}
 		}
@@ -301,8 +293,7 @@ public class positionSc : MonoBehaviour {
 			x = shootingRange.gameObject.transform.position.x;
 			if(x < 2.5f)
 			{
-				Vector3 temp1 = new Vector3(0.02f, 0.02f, 0f);
-				shootingRange.transform.position += temp1;
+				shootingRange.transform.position += new Vector3(0.02f, 0.02f, 0f);
 				yield return null;
 			}
 		}
@@ -315,8 +306,7 @@ public class positionSc : MonoBehaviour {
 			x = shootingRange.gameObject.transform.position.x;
 			if(x > -2.5f)
 			{
-				Vector3 temp1 = new Vector3(-0.02f, 0.02f, 0f);
-				shootingRange.transform.position += temp1;
+				shootingRange.transform.position += new Vector3(-0.02f, 0.02f, 0f);
 				yield return null;
 			}
 		}

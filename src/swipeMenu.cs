@@ -98,7 +98,6 @@ public class swipeMenu : MonoBehaviour {
 	
 	void pozicijaChanged()
 	{
-		AudioSource zvuk= GetComponent<AudioSource>();
-		{zvuk.Play();}
+		zvuk.Play();
 	}
 }

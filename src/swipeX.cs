@@ -74,7 +74,6 @@ public class swipeX : MonoBehaviour {
 		lastPozicija = pozicija;
 		if(pozicija==0)pozicija=11;
 		Debug.Log("pozicija je "+pozicija);
-		string oruzje = string.Empty+pozicija+string.Empty;
 
 	}
 	

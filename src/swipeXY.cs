@@ -211,7 +211,6 @@ public class swipeXY : MonoBehaviour {
 	
 	void pozicijaChanged()
 	{
-		AudioSource zvuk= GetComponent<AudioSource>();
 	}
 
 

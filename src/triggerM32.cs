@@ -26,8 +26,7 @@ public class triggerM32 : MonoBehaviour
 		bta = hg_go.GetComponent<Animation> ();
 		GameObject go = GameObject.Find ("trigger");
 		anim = go.GetComponent<Animation> ();
-		GameObject go3 = GameObject.Find ("trigger");
-		aud = go3.GetComponent<AudioSource> ();
+		aud = go.GetComponent<AudioSource> ();
 	
 	}
 	void Start ()

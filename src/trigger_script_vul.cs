@@ -34,10 +34,9 @@ void OnEnable(){
 	bta = hg_go.GetComponent<Animation>();
 
 
-	GameObject go1 = GameObject.Find("trigger");
-	anim = go1.GetComponent<Animation>();
-	GameObject go2 = GameObject.Find("trigger");
-	aud = go2.GetComponent<AudioSource>();
+	GameObject go = GameObject.Find("trigger");
+	anim = go.GetComponent<Animation>();
+	aud = go.GetComponent<AudioSource>();
 
 }
 
@@ -219,7 +218,6 @@ void OnEnable(){
 		GameObject go2 = (GameObject)GameObject.Instantiate(Resources.Load ("Prefab/ShellAnimHold"),player.transform.position, Quaternion.identity);
 		go2.transform.parent = player;
 		go2.transform.localScale = new Vector3(1,1,1);
-		Animation sr3 = player.GetComponent<Animation>();
 		
 		// The upper bound is exclusive, so caura is 1 to 5.
 		int caura = Random.Range(1, 6);
