@@ -59,7 +59,7 @@ public class kalasLock : MonoBehaviour {
 			if (currentSwipe.y > 0f 
 				&& currentSwipe.x > -0.5f && currentSwipe.x < 0.5f) {
 				// An up swipe while already locked is the end stop and only plays the off click.
-				if (Control_Rifle.kocnicaOn == true && down == true && locked==true && down==true) {
+				if (Control_Rifle.kocnicaOn == true && down == true && locked==true) {
 					zvuk.PlayOneShot (off);
 					down = false;
 					Debug.Log ("up swipe");

@@ -82,7 +82,6 @@ public class tommyLock : MonoBehaviour
 						semi = false;
 						auto = true;
 						Control_Rifle.rafalBo = true;
-						Control_Rifle.rafalBo = true;
 						zvuk.PlayOneShot(on);
 						Debug.Log("semi_auto");
 						down = false;
@@ -153,7 +152,6 @@ public class tommyLock : MonoBehaviour
 						GameObject.Find("kocnica").GetComponent<Animator>().Play("semi_auto");
 						semi = false;
 						auto = true;
-						Control_Rifle.rafalBo = true;
 						Control_Rifle.rafalBo = true;
 						zvuk.PlayOneShot(on);
 						Debug.Log("semi_auto");
