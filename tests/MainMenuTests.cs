@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Menu jobs 1-13 on the example's main scene.</summary>
+/// <summary>The main menu on the example's main scene.</summary>
 public class MainMenuTests
 {
 	static GameObject Find(string name) { return GameObject.Find(name); }

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Menu jobs 7-13 and 15 on the example's main scene or the parts the scripts look up.</summary>
+/// <summary>The menu's parts (zoom, carousel, wheels, purchase, ads, banner, Play Games, screen helpers) on the example's main scene or the parts the scripts look up.</summary>
 public class MenuPartsTests
 {
 	static GameObject Find(string name) { return GameObject.Find(name); }

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 23-27: the revolver, its screen and shooting range, the minigun and the grenade launcher.</summary>
+/// <summary>The revolver, its screen and shooting range, the minigun and the grenade launcher.</summary>
 public class RevolverTests
 {
 	public RevolverTests() { Scene.New(); }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Rifle jobs 16-17: Control_Rifle on "Telo", opened from the wheel and worked by the panel's buttons.</summary>
+/// <summary>The rifle: Control_Rifle on "Telo", opened from the wheel and worked by the panel's buttons.</summary>
 public class RifleTests
 {
 	static guicontrol Gui { get { return GameObject.Find("Canvas").GetComponent<guicontrol>(); } }

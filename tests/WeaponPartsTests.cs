@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18-22: fire selectors, stock and handle, effects, the machine gun and Kontroler.</summary>
+/// <summary>Fire selectors, stock and handle, effects, the machine gun and Kontroler.</summary>
 public class WeaponPartsTests
 {
 	static readonly Vector2 Up = new Vector2(0, 200), Down = new Vector2(0, -200), Left = new Vector2(-200, 0), Right = new Vector2(200, 0);
