@@ -120,9 +120,10 @@ public class Control_Machine2 : MonoBehaviour
         TrigerAudio = GameObject.Find("TrigerAudio").GetComponent<AudioSource>();
         LockAudio = GameObject.Find("LockAudio").GetComponent<AudioSource>();
 
-        // This local hides the field. It falls back to "repetirP" when no "repetir" object exists.
-        GameObject repetirObj = GameObject.Find("repetir");
-        if (repetirObj == null) repetirObj = GameObject.Find("repetirP");
+        // The bolt is found by name, not taken from repetirObj; it falls back to "repetirP" when no
+        // "repetir" object exists.
+        GameObject repetirGO = GameObject.Find("repetir");
+        if (repetirGO == null) repetirGO = GameObject.Find("repetirP");
         thisShoot = GetComponent<AudioSource>();
         thisShoot2 = GameObject.Find("triger").GetComponent<AudioSource>();
 
@@ -137,7 +138,7 @@ public class Control_Machine2 : MonoBehaviour
 
         sarzerA = sarzer.GetComponent<Animator>();
 
-        repetirA = repetirObj.GetComponent<Animator>();
+        repetirA = repetirGO.GetComponent<Animator>();
         okidacA = okidac.GetComponent<Animator>();
         shake = GetComponent<Animator>();
         kocnicaA = kocnica.GetComponent<Animator>();

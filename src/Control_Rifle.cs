@@ -149,11 +149,11 @@ public class Control_Rifle : MonoBehaviour
 		BtrigerAudio = GameObject.Find ("BtrigerAudio").GetComponent<AudioSource> ();
 		RepetirStopAudio = GameObject.Find ("RepetirStopAudio").GetComponent<AudioSource> ();
 		// Some rifles name the cocking-handle object "repetirP" instead of "repetir"; if neither
-		// exists, rep1 is null and the Animator lookup below throws.
-		GameObject rep1 = GameObject.Find ("repetir");
-			if (rep1 == null) 
+		// exists, repetirGO is null and the Animator lookup below throws.
+		GameObject repetirGO = GameObject.Find ("repetir");
+			if (repetirGO == null) 
 			{
-				rep1 = GameObject.Find("repetirP");
+				repetirGO = GameObject.Find("repetirP");
 			};
 
 		thisShoot = GetComponent<AudioSource> ();
@@ -179,7 +179,7 @@ public class Control_Rifle : MonoBehaviour
 		// Starts true so the trigger only clicks empty until the weapon has been cocked once.
 		firstRecoil = true;
 		sarzerA = sarzer.GetComponent<Animator>();
-		repetirA = rep1.GetComponent<Animator>();
+		repetirA = repetirGO.GetComponent<Animator>();
 		okidacA = okidac.GetComponent<Animator>();
 		backtrigA = backTrig.GetComponent<Animator>();
 		shake = GetComponent<Animator>();

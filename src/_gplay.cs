@@ -114,10 +114,10 @@ public class _gplay : MonoBehaviour {
 		{
 			if (Social.localUser.image != null)
 			{
-				GameObject tmG = GameObject.Find("btn_GPlogin");
-				if(tmG != null)
+				GameObject btn = GameObject.Find("btn_GPlogin");
+				if(btn != null)
 				{
-					tmG.GetComponent<Image>().sprite = Sprite.Create (Social.localUser.image, new Rect(0, 0, Social.localUser.image.width, Social.localUser.image.height), new Vector2(0.5f, 0.5f));
+					btn.GetComponent<Image>().sprite = Sprite.Create (Social.localUser.image, new Rect(0, 0, Social.localUser.image.width, Social.localUser.image.height), new Vector2(0.5f, 0.5f));
 				}
 				break;
 			}
